@@ -23,6 +23,12 @@ namespace Zenvitor.ScreenRecorder
 
         public static readonly bool IsVideoPowerVersion = true;
 
+        public static readonly bool IsBramelin = false;
+
+        public static readonly bool IsLorroTraVersion = false;
+
+        public static readonly bool IsTelvevioVersion = false;
+
         /// <summary>
         /// Built anew on every read from the current language and app type, so a language change
         /// shows up without a restart.

@@ -101,13 +101,13 @@ namespace Zenvitor.ScreenRecorder
             {
                 this.Paused = false;
 
-                this.RecordProcessor.ResumeRecording();
+                RecordProcessor.ResumeRecording();
             }
             else
             {
                 this.Paused = true;
 
-                this.RecordProcessor.PauseRecording();
+                RecordProcessor.PauseRecording();
             }
         }
 
@@ -117,7 +117,7 @@ namespace Zenvitor.ScreenRecorder
             // processor during shutdown. OnRecStart enables them again.
             this.tsbtnPause.Enabled = this.tsbtnStop.Enabled = false;
 
-            this.RecordProcessor.StopRecording();
+            RecordProcessor.StopRecording();
         }
 
 

@@ -179,6 +179,8 @@ namespace Zenvitor.ScreenRecorder
             var btn = sender as ImageButton;
             // This dispatches on the control Name, so the cases must match the names set in the
             // designer.
+            try
+            {
             switch (btn.Name)
             {
                 case "btnSysAudio":
@@ -187,6 +189,12 @@ namespace Zenvitor.ScreenRecorder
                 case "btnMicrophone": 
                     System.Diagnostics.Process.Start("rundll32.exe", @"shell32.dll,Control_RunDLL mmsys.cpl,,1");
                     break;
+            }
+            }
+            catch (Exception ex)
+            {
+                // rundll32 (the Windows sound control panel) does not exist on Linux.
+                log4net.LogManager.GetLogger(typeof(AudioSettingForm)).Warn("Sound control panel not available.", ex);
             }
         }
 

@@ -3,7 +3,6 @@ using Zenvitor.ScreenCaptureImage;
 using Zenvitor.ScreenRecorder.Controls;
 using Zenvitor.ScreenRecorder.Drawing;
 using Zenvitor.WinAPI;
-using Zenvitor.WinApi;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -50,6 +49,7 @@ namespace Zenvitor.ScreenRecorder
             CreateToolbar();
             contextMenu.Renderer = new MainToolstripRender();
             Surf.MouseUp += OnSurfaceMouseUp;
+            Surf.SurfaceMessage += OnSurfaceMessage;
             if (showTips)
             {
                 captureTips = new CaptureTips();

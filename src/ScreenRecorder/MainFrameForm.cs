@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Zenvitor.CommUtilities;
 using Zenvitor.ScreenRecorder.Drawing;
-using Zenvitor.Utils.Native;
 
 namespace Zenvitor.ScreenRecorder
 {

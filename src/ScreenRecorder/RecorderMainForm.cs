@@ -17,7 +17,6 @@ using Zenvitor.ScreenRecorder.Controls;
 using Zenvitor.ScreenRecorder.Properties;
 using Zenvitor.ScreenRecorder.Recording;
 using Zenvitor.Utils.Record;
-using Zenvitor.WinApi;
 using log4net;
 
 namespace Zenvitor.ScreenRecorder
@@ -833,7 +832,7 @@ namespace Zenvitor.ScreenRecorder
             //check
             foreach (ToolStripItem item in tsmiRecordFullScreen.DropDownItems)
             {
-                tsmi.Checked = item == tsmi;
+                ((ToolStripMenuItem)item).Checked = item == tsmi;
             }
 
             //screen device

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Zenvitor.CommUtilities;
-using Zenvitor.Record;
 
 namespace Zenvitor.ScreenRecorder
 {
@@ -28,9 +27,9 @@ namespace Zenvitor.ScreenRecorder
             // Any text, even spaces only, enables Register, so the click handler still rejects a
             // code that trims to empty.
             txtCode.TextChanged += (sender, args) => { btnRegister.Enabled = !string.IsNullOrEmpty(txtCode.Text); };
-            btnRegister.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Blue;
-            btnPurchase.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Green;
-            btnCancel.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Gray;
+            btnRegister.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Blue;
+            btnPurchase.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Green;
+            btnCancel.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Gray;
             picIcon.Image = ResMgr.Table.RegisterIcon;
             picAward.Image = ResMgr.Table.RegisterAward;
             // Replaces the field's default, so unregistered users open in code entry and
@@ -104,13 +103,13 @@ namespace Zenvitor.ScreenRecorder
             if (registering)
             {
                 btnCancel.Text = Lang.Get("ButtonCancel");
-                btnCancel.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Gray;
+                btnCancel.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Gray;
             }
             else
             {
                 btnCancel.Text = Lang.Get("ButtonOK");
                 btnCancel.Text = Lang.Get("ButtonOK");
-                btnCancel.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Blue;
+                btnCancel.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Blue;
             }                
         }
 

@@ -550,7 +550,7 @@ namespace Zenvitor.ScreenRecorder
             // time of day from dtpDuration, so its date part never counts.
             if (!rbtnDuration.Checked)
             {
-                duration = dtpStop.Value - dtpStart.Value;
+                duration = chkDaily.Checked ? dtpStop.Value.TimeOfDay - dtpStart.Value.TimeOfDay : dtpStop.Value - dtpStart.Value;
             }
             else
             {
@@ -690,7 +690,7 @@ namespace Zenvitor.ScreenRecorder
             }
             else
             {
-                TimeSpan span = dtpStop.Value - dtpStart.Value;
+                TimeSpan span = task.Daily ? dtpStop.Value.TimeOfDay - dtpStart.Value.TimeOfDay : dtpStop.Value - dtpStart.Value;
                 // The cast drops fractions of a second.
                 task.Duration = (int)span.TotalSeconds;
             }
@@ -791,7 +791,7 @@ namespace Zenvitor.ScreenRecorder
 
             // The row is found by reference through Tag, and only Status changes are copied into
             // column 1.
-            task.PropertyChanged += (sender, e) =>
+            PropertyChangedEventHandler handler = (sender, e) =>
                                     {
                                         var t = sender as ScheduledTask;
                                         if (t == null || e.PropertyName != "Status")
@@ -807,6 +807,9 @@ namespace Zenvitor.ScreenRecorder
                                             }
                                         }
                                     };
+            task.PropertyChanged += handler;
+            // A closed dialog's grid must not be written to, so the handler goes when it closes.
+            FormClosed += (sender, e) => task.PropertyChanged -= handler;
         }
 
         private void OnSelectedRectChanged()

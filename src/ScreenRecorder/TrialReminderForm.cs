@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Zenvitor.CommUtilities;
-using Zenvitor.ScreenRecorder.AppSettings;
 
 namespace Zenvitor.ScreenRecorder
 {
@@ -158,9 +157,9 @@ namespace Zenvitor.ScreenRecorder
             pnlBottom.BackColor = ResMgr.Table.PopupWinBottomBackColor;
             lblRemid.BackColor = ResMgr.Table.PopupWinBackColor;
 
-            btnRegister.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Blue;
-            btnPurchase.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Green;
-            btnCancel.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Gray;
+            btnRegister.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Blue;
+            btnPurchase.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Green;
+            btnCancel.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Gray;
 
             picIcon.Image = ResMgr.Table.TrialReminderIcon;
             picLimit1.Image = picLimit2.Image = ResMgr.Table.Invalid;
@@ -294,7 +293,7 @@ namespace Zenvitor.ScreenRecorder
             // 
             // btnCancel
             // 
-            this.btnCancel.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Gray;
+            this.btnCancel.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Gray;
             this.btnCancel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.ForeColor = System.Drawing.Color.White;
@@ -309,7 +308,7 @@ namespace Zenvitor.ScreenRecorder
             // 
             // btnPurchase
             // 
-            this.btnPurchase.BackColorTheme = Controls.ImageButtonEx.ColorTheme.Green;
+            this.btnPurchase.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Green;
             this.btnPurchase.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnPurchase.ForeColor = System.Drawing.Color.White;
             this.btnPurchase.Icon = null;

@@ -8,7 +8,7 @@ namespace Zenvitor.ScreenRecorder
     /// Routes a finished recording to the destination key chosen by the user; the keys are compared
     /// as exact upper-case strings.
     /// </summary>
-    static class VideoFileUploadHelper
+    static class UploadHelper
     {
         public static void UploadRecordAVFile(Form callerForm, RecordAVFile file, string destination)
         {
@@ -40,7 +40,8 @@ namespace Zenvitor.ScreenRecorder
                     }
                     break;
                 case "SHOWMORE":
-                    UploadToShowMore(callerForm, file);
+                case "RECCLOUD":
+                    UploadToShowMore(callerForm, file, destination);
                     break;
                 default:
                     // Destinations without a dialog go through the path-only route, which opens
@@ -89,13 +90,13 @@ namespace Zenvitor.ScreenRecorder
             }
         }
 
-        static void UploadToShowMore(Form callerForm, RecordAVFile file)
+        static void UploadToShowMore(Form callerForm, RecordAVFile file, string destination)
         {
             // Signed-out users get only the upload page in the browser; no dialog is shown and
             // file.Uploader is not set.
             if (!Account.IsLogged)
             {
-                FileManager.OpenWebUrl(new VideoFileToShowMoreUpload().WebpageToUpload);
+                FileManager.OpenWebUrl(new VideoFileToShowMoreUpload() { ResultType = destination }.WebpageToUpload);
                 return;
             }
 
@@ -103,7 +104,7 @@ namespace Zenvitor.ScreenRecorder
 
             if (ShowMoreUploadForm.Show(callerForm, file.FullPath, out meta))
             {
-                file.Uploader = new VideoFileToShowMoreUpload(meta);
+                file.Uploader = new VideoFileToShowMoreUpload(meta) { ResultType = destination };
                 file.Uploader.StartUploading();
             }
         }

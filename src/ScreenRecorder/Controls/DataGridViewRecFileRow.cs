@@ -201,9 +201,9 @@ namespace Zenvitor.ScreenRecorder.Controls
             // grid's thread.
             DataGridView.SafeInvokeCallback(() =>
             {
-                // Upload state is looked for in cell 3, while SetFileData sets up the status cell
-                // at index 4.
-                DataGridViewStatusCell statusCell = Cells.Count < 4 ? null : Cells[3] as DataGridViewStatusCell;
+                // Upload state is shown in the status cell at index 4, the one SetFileData sets
+                // up.
+                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[4] as DataGridViewStatusCell;
                 if (statusCell != null)
                 {
                     statusCell.Status = DataGridViewStatus.Waiting;
@@ -220,7 +220,7 @@ namespace Zenvitor.ScreenRecorder.Controls
 
             DataGridView.SafeInvokeCallback(() =>
             {
-                DataGridViewStatusCell statusCell = Cells.Count < 4 ? null : Cells[3] as DataGridViewStatusCell;
+                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[4] as DataGridViewStatusCell;
                 if (statusCell != null)
                 {
                     statusCell.Status = DataGridViewStatus.Processing;
@@ -238,7 +238,7 @@ namespace Zenvitor.ScreenRecorder.Controls
 
             DataGridView.SafeInvokeCallback(() =>
             {
-                DataGridViewStatusCell statusCell = Cells.Count < 4 ? null : Cells[3] as DataGridViewStatusCell;
+                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[4] as DataGridViewStatusCell;
 
                 // A result of 0 means success, and param is then the URL that may be opened.
                 if (result == 0)

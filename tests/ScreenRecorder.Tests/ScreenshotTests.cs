@@ -1,0 +1,320 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Zenvitor.ScreenCaptureImage;
+using Zenvitor.ScreenCaptureImage.Model.Converters;
+using Zenvitor.ScreenCaptureImage.Model.Validators;
+using Zenvitor.ScreenRecorder;
+using Zenvitor.ScreenRecorder.CaptureSetting;
+using Zenvitor.ScreenRecorder.Controls;
+using Zenvitor.ScreenRecorder.Drawing;
+using Zenvitor.WinAPI;
+
+namespace ScreenRecorder.Tests
+{
+    /// <summary>
+    /// The screenshot editor on the Xvfb display, driven with the real mouse and keyboard
+    /// (xdotool). The region picked in every test is 100,100 - 500,400 of the screen.
+    /// </summary>
+    public class ScreenshotTests
+    {
+        private static readonly Rectangle Region = new Rectangle(100, 100, 400, 300);
+
+        /// <summary>
+        /// An image with fine detail (8 px black and white squares) so that blurring shows too.
+        /// </summary>
+        private static Bitmap KnownImage()
+        {
+            Size size = ScreenProcessor.GetAllScreenBounds().Size;
+            Bitmap bitmap = new Bitmap(size.Width, size.Height);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                for (int y = 0; y < size.Height; y += 8)
+                    for (int x = (y / 8 % 2) * 8; x < size.Width; x += 16)
+                        g.FillRectangle(Brushes.Black, x, y, 8, 8);
+            }
+            return bitmap;
+        }
+
+        private static void Pump(int ms)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static string Run(string file, string args)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(info))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        private static void Xdo(string args)
+        {
+            Run("xdotool", args);
+        }
+
+        private static void Drag(Point from, Point to)
+        {
+            Xdo(string.Format("mousemove {0} {1} mousedown 1 mousemove {2} {3} mousemove {4} {5} mouseup 1",
+                from.X, from.Y, (from.X + to.X) / 2, (from.Y + to.Y) / 2, to.X, to.Y));
+        }
+
+        /// <summary>
+        /// The capture form over a known image, with Region already picked by a drag.
+        /// </summary>
+        private static CaptureFormWithEdit OpenEditor(CaptureSurface surf)
+        {
+            CaptureFormWithEdit form = new CaptureFormWithEdit(surf, new List<WindowDetails>(), true);
+            form.Show();
+            Pump(300);
+            Drag(Region.Location, new Point(Region.Right, Region.Bottom));
+            Pump(300);
+            Assert.Equal(Region, surf.CanvasRectangle);
+            Assert.True(surf.Visible);
+            return form;
+        }
+
+        private static int CountDifferent(Bitmap a, Bitmap b, Rectangle area)
+        {
+            int count = 0;
+            for (int y = area.Top; y < area.Bottom; y++)
+                for (int x = area.Left; x < area.Right; x++)
+                    if (a.GetPixel(x, y).ToArgb() != b.GetPixel(x, y).ToArgb())
+                        count++;
+            return count;
+        }
+
+        private static Bitmap Export(CaptureSurface surf)
+        {
+            return (Bitmap)ScreenshotExport.GetImage(surf);
+        }
+
+        public static IEnumerable<object[]> Tools()
+        {
+            foreach (DrawingModes mode in new[] { DrawingModes.Rectangle, DrawingModes.Ellipse, DrawingModes.Line,
+                DrawingModes.Arrow, DrawingModes.CurveArrow, DrawingModes.Pencil, DrawingModes.Highlighter,
+                DrawingModes.Text, DrawingModes.Blur, DrawingModes.Pixelate })
+                yield return new object[] { mode };
+        }
+
+        [Theory]
+        [MemberData(nameof(Tools))]
+        public void EachToolChangesThePixelsWhereItDraws(DrawingModes mode)
+        {
+            Bitmap known = KnownImage();
+            using (Bitmap original = (Bitmap)ImageOperator.CloneArea(known, Region))
+            using (CaptureSurface surf = new CaptureSurface(known))
+            using (CaptureFormWithEdit form = OpenEditor(surf))
+            {
+                surf.DrawingMode = mode;
+                surf.DirectlyChangeField(Zenvitor.ScreenRecorder.Interop.FieldType.LINE_COLOR, Color.Blue);
+                if (mode == DrawingModes.Text)
+                {
+                    Xdo("mousemove 150 150 click 1");
+                    Pump(300);
+                    Xdo("type --delay 30 Hello");
+                    Xdo("key Return");
+                }
+                else
+                {
+                    Drag(new Point(150, 150), new Point(300, 250));
+                }
+                Pump(400);
+
+                using (Bitmap exported = Export(surf))
+                {
+                    Assert.Equal(Region.Size, exported.Size);
+                    // Around the drawing (image coordinates of the region), and far from it.
+                    Rectangle drawn = new Rectangle(40, 40, 170, 120);
+                    Assert.True(CountDifferent(original, exported, drawn) > 50, mode + " changed too few pixels");
+                    Assert.Equal(0, CountDifferent(original, exported, new Rectangle(300, 220, 100, 80)));
+                }
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void UndoRestoresAndClearRestoresTheOriginal()
+        {
+            Bitmap known = KnownImage();
+            using (Bitmap original = (Bitmap)ImageOperator.CloneArea(known, Region))
+            using (CaptureSurface surf = new CaptureSurface(known))
+            using (CaptureFormWithEdit form = OpenEditor(surf))
+            {
+                Rectangle all = new Rectangle(Point.Empty, Region.Size);
+                surf.DrawingMode = DrawingModes.Rectangle;
+                Drag(new Point(150, 150), new Point(300, 250));
+                Pump(300);
+                Drag(new Point(200, 200), new Point(350, 300));
+                Pump(300);
+                using (Bitmap two = Export(surf))
+                {
+                    surf.Undo();
+                    using (Bitmap one = Export(surf))
+                    {
+                        Assert.NotEqual(0, CountDifferent(two, one, all));
+                        Assert.NotEqual(0, CountDifferent(original, one, all));
+                    }
+                }
+                surf.Undo();
+                using (Bitmap none = Export(surf))
+                    Assert.Equal(0, CountDifferent(original, none, all));
+
+                Drag(new Point(150, 150), new Point(300, 250));
+                Pump(300);
+                surf.CleanImage();
+                using (Bitmap cleared = Export(surf))
+                    Assert.Equal(0, CountDifferent(original, cleared, all));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void RightClickInsideTheCanvasOpensTheMenu()
+        {
+            using (CaptureSurface surf = new CaptureSurface(KnownImage()))
+            using (CaptureFormWithEdit form = OpenEditor(surf))
+            {
+                ContextMenuStrip menu = (ContextMenuStrip)typeof(CaptureFormWithEdit)
+                    .GetField("contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Xdo("mousemove 250 250 click 3");
+                Pump(400);
+                Assert.True(menu.Visible);
+                menu.Close();
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void SaveWritesAPngOfTheRegionSize()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "shot_" + Guid.NewGuid().ToString("N") + ".png");
+            using (CaptureSurface surf = new CaptureSurface(KnownImage()))
+            using (CaptureFormWithEdit form = OpenEditor(surf))
+            {
+                // The save dialog is modal: type the name into it from another thread.
+                Thread typist = new Thread(() =>
+                {
+                    Thread.Sleep(1500);
+                    Xdo("key ctrl+a type --delay 20 " + file);
+                    Xdo("key Return");
+                });
+                typist.Start();
+                using (FileDialogDestionation save = new FileDialogDestionation())
+                    Assert.True(save.Export(surf));
+                typist.Join();
+                form.Close();
+            }
+            using (Image saved = Image.FromFile(file))
+            {
+                Assert.Equal(ImageFormat.Png, saved.RawFormat);
+                Assert.Equal(Region.Size, saved.Size);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ScreenshotCopiedWithCtrlCIsAPngOnTheClipboard()
+        {
+            // A known screen: one colour everywhere.
+            using (Form screen = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual,
+                Bounds = ScreenProcessor.GetAllScreenBounds(), BackColor = Color.FromArgb(40, 120, 200) })
+            {
+                screen.Show();
+                Pump(500);
+                Thread user = new Thread(() =>
+                {
+                    Thread.Sleep(1500);
+                    Drag(Region.Location, new Point(Region.Right, Region.Bottom));
+                    Thread.Sleep(800);
+                    Xdo("key ctrl+c");
+                });
+                user.Start();
+                CaptureProcessor.ScreenCapture(screen, new CaptureArguments { HideInterface = false, IncludeCursor = false });
+                user.Join();
+            }
+            string file = Path.Combine(Path.GetTempPath(), "clip_" + Guid.NewGuid().ToString("N") + ".png");
+            Run("sh", "-c \"xclip -selection clipboard -t image/png -o > " + file + "\"");
+            using (Bitmap clip = new Bitmap(file))
+            {
+                Assert.Equal(Region.Size, clip.Size);
+                Assert.Equal(Color.FromArgb(40, 120, 200).ToArgb(), clip.GetPixel(200, 150).ToArgb());
+            }
+            File.Delete(file);
+        }
+
+        private static void Click(ToolStripItem item)
+        {
+            Point p = item.Owner.PointToScreen(new Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2));
+            Xdo(string.Format("mousemove {0} {1} click 1", p.X, p.Y));
+            Pump(400);
+        }
+
+        [Fact]
+        public void CaptureAgainThenShareSendsTheNewRegionToTheStandInServer()
+        {
+            string root = Environment.GetEnvironmentVariable("SCREENRECORDER_SERVER_ROOT");
+            Assert.False(string.IsNullOrEmpty(root), "tests/run starts the stand-in server");
+            string shared = Path.Combine(root, "share");
+            int before = Directory.Exists(shared) ? Directory.GetFiles(shared).Length : 0;
+            using (CaptureSurface surf = new CaptureSurface(KnownImage()))
+            using (CaptureFormWithEdit form = OpenEditor(surf))
+            {
+                ScreenshotOperToolbar bar = null;
+                foreach (Control c in form.Controls)
+                    bar = bar ?? c as ScreenshotOperToolbar;
+                ToolStrip oper = null, targets = null;
+                foreach (Control c in bar.Controls)
+                {
+                    if (c.Dock == DockStyle.Left) oper = (ToolStrip)c; else targets = (ToolStrip)c;
+                }
+                Click(oper.Items[2]);
+                Assert.False(surf.Visible);
+                Drag(new Point(200, 150), new Point(400, 250));
+                Pump(300);
+                Assert.Equal(new Rectangle(200, 150, 200, 100), surf.CanvasRectangle);
+
+                Click(oper.Items[3]);
+                Assert.True(targets.Visible);
+                Click(targets.Items[1]);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            string[] files = Directory.GetFiles(shared);
+            Assert.Equal(before + 1, files.Length);
+            Array.Sort(files, (a, b) => File.GetLastWriteTime(a).CompareTo(File.GetLastWriteTime(b)));
+            using (Image image = Image.FromFile(files[files.Length - 1]))
+                Assert.Equal(new Size(200, 100), image.Size);
+        }
+
+        [Fact]
+        public void TheBindingConvertersConvertBothWays()
+        {
+            Assert.Equal(5m, DecimalIntConverter.GetInstance().Convert(5));
+            Assert.Equal(5, DecimalIntConverter.GetInstance().Convert(5m));
+            Assert.Null(FloatIntConverter.GetInstance().Convert(null));
+            Assert.Throws<ArgumentException>(() => FloatIntConverter.GetInstance().Convert("x"));
+            Assert.Equal(25m, DecimalDoublePercentageConverter.GetInstance().Convert(0.25));
+            Assert.Equal(StringAlignment.Far, HAlignmentConverter.GetInstance().Convert(HAlignment.RIGHT));
+            Assert.Equal(VAlignment.MIDDLE, VAlignmentConverter.GetInstance().Convert(StringAlignment.Center));
+            Assert.True(NotNullValidator.GetInstance().Validate(""));
+            Assert.False(NotNullValidator.GetInstance().Validate(null));
+        }
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Zenvitor.CommUtilities;
+using Zenvitor.ScreenRecorder;
+using Zenvitor.ScreenRecorder.Controls;
+
+namespace Zenvitor.ScreenRecorder.Tests
+{
+    /// <summary>
+    /// Settings dialog, global hotkeys and language switching, driven through SettingForm shown
+    /// on the Xvfb display.
+    /// </summary>
+    public class SettingsTests : IDisposable
+    {
+        public SettingsTests()
+        {
+            TestEnv.Init();
+            LangEx.EnsureLoaded();
+        }
+
+        public void Dispose()
+        {
+            foreach (var s in new[] { "HotkeyStartStop", "HotkeyPauseResume", "HotkeyShowHide", "HotkeyScreenshot", "HotkeyRecordRegion", "HotkeyRecordFullscreen" })
+            {
+                typeof(AppConfig).GetProperty(s).SetValue(null, typeof(AppConfig).GetField("Default" + s).GetValue(null));
+            }
+            AppConfig.HotkeyEnabled = true;
+            if (LangEx.CurrentLanguage != LangEx.DefaultLanguage) LangProcessor.ChangeLanguage(LangEx.DefaultLanguage);
+            AppConfig.SaveConfig();
+            GlobalHotkeys.Unregister();
+        }
+
+        [Fact]
+        public void Ok_SavesEverySection_ToTheSettingsFile()
+        {
+            string xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string home = Path.Combine(Path.GetTempPath(), "settings-xdg-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            try
+            {
+                string outDir = Path.Combine(home, "out");
+                bool beep = !AppConfig.RecBeepOnStartStop, cursor = !AppConfig.CaptureIncludeCursor,
+                    animate = !AppConfig.RecAnimateButtonEnabled, openWeb = !AppConfig.UploadOpenWeb;
+                string audio = null;
+                WithSettingForm(form =>
+                {
+                    F<RoundLabel>(F<SettingCtrlOutput>(form, "scOutput"), "txtOutputFolder").Text = outDir;
+                    F<RoundDropDown>(F<SettingCtrlVideo>(form, "scVideo"), "cboFrameRate").Text = "25";
+                    var audioCombo = F<RoundDropDownList>(F<SettingCtrlAudio>(form, "scAudio"), "cboOutputType").ComboBox;
+                    audioCombo.SelectedIndex = Enumerable.Range(0, audioCombo.Items.Count).First(i => (string)audioCombo.Items[i] != "MP3");
+                    audio = (string)audioCombo.SelectedItem;
+                    F<ImageCheckBox>(F<SettingCtrlScreenshot>(form, "scScreenshot"), "ichkIncludeCursor").Checked = cursor;
+                    F<ImageCheckBox>(F<SettingCtrlRecording>(form, "scRecording"), "chkAudioTips").Checked = beep;
+                    F<ImageCheckBox>(F<SettingCtrlMouseStyle>(form, "scMouseStyle"), "chkAnimateBtns").Checked = animate;
+                    F<TextBox[]>(F<SettingCtrlHotkeys>(form, "scHotkeys"), "boxes")[2].Text = "Ctrl+Shift+F9";
+                    F<ImageCheckBox>(F<SettingCtrlUpload>(form, "scUpload"), "chkOpenWebPage").Checked = openWeb;
+                    F<ImageCheckBox>(F<SettingCtrlStart>(form, "scStart"), "chkRunWithWindows").Checked = true;
+                    F<RadioButton>(F<SettingCtrlMainPanel>(form, "scMainPanel"), "rdoExit").Checked = true;
+                    F<CustomButton>(form, "btnOptOk").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                });
+
+                AppConfig.Reload();
+                Assert.Equal(outDir, AppConfig.OutputAutoSaveDir);
+                Assert.Equal(25, AppConfig.RecVideoFrameRate);
+                Assert.Equal(audio, AppConfig.RecAudioFileFormat);
+                Assert.Equal(cursor, AppConfig.CaptureIncludeCursor);
+                Assert.Equal(beep, AppConfig.RecBeepOnStartStop);
+                Assert.Equal(animate, AppConfig.RecAnimateButtonEnabled);
+                Assert.Equal("Ctrl+Shift+F9", AppConfig.HotkeyShowHide);
+                Assert.Equal(openWeb, AppConfig.UploadOpenWeb);
+                Assert.True(AppConfig.AppAutoRunWhenWindowsStart);
+                Assert.False(AppConfig.AppCloseToTray);
+                Assert.Contains("--autorun", File.ReadAllText(Path.Combine(home, "autostart", "Zenvitor.ScreenRecorder.desktop")));
+            }
+            finally
+            {
+                AppConfig.AppAutoRunWhenWindowsStart = false;
+                AutoRunProcessor.SetAutoRun(false);
+                AppConfig.SaveConfig();
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
+            }
+        }
+
+        [Fact]
+        public void ResetDialog_RestoresTheDefaults()
+        {
+            AppConfig.RecBeepOnStartStop = true;
+            AppConfig.UploadOpenWeb = false;
+            AppConfig.AppCloseToTray = false;
+            AppConfig.HotkeyShowHide = "Ctrl+Shift+F12";
+            AppConfig.RecAudioFileFormat = "WAV";
+            AppConfig.AppExitConfirm = false;
+            AppConfig.SaveConfig();
+            WithSettingForm(form =>
+            {
+                F<CustomButton>(form, "btnResetDialog").PerformClick();
+                F<CustomButton>(form, "btnOptOk").PerformClick();
+            });
+
+            AppConfig.Reload();
+            Assert.False(AppConfig.RecBeepOnStartStop);
+            Assert.True(AppConfig.UploadOpenWeb);
+            Assert.True(AppConfig.AppCloseToTray);
+            Assert.Equal("Ctrl+F9", AppConfig.HotkeyShowHide);
+            Assert.Equal("MP3", AppConfig.RecAudioFileFormat);
+            Assert.True(AppConfig.AppExitConfirm);
+        }
+
+        [Fact]
+        public void ShowHideHotkey_FromAnotherWindow_TogglesTheMainWindow()
+        {
+            var main = RecorderMainForm.Instance;
+            RecorderMainForm.ShowForm();
+            Assert.True(TestEnv.Pump(() => main.Visible && main.IsHandleCreated, 10000));
+            Assert.False(main.UpdateHotkeys());
+            using (var other = new Form { Text = "other" })
+            {
+                other.Show();
+                other.Activate();
+                Xdotool("key ctrl+F9");
+                Assert.True(TestEnv.Pump(() => !main.Visible, 5000), "the hotkey did not hide the main window");
+                Xdotool("key ctrl+F9");
+                Assert.True(TestEnv.Pump(() => main.Visible, 5000), "the hotkey did not show the main window");
+            }
+        }
+
+        [Fact]
+        public void DuplicateHotkey_IsReported_AndKeepsTheDialogOpen()
+        {
+            AppConfig.AppHotkeyErrorTip = true;
+            bool stayedOpen = false, onHotkeys = false;
+            WithSettingForm(form =>
+            {
+                var boxes = F<TextBox[]>(F<SettingCtrlHotkeys>(form, "scHotkeys"), "boxes");
+                boxes[1].Text = boxes[0].Text;
+                F<CustomButton>(form, "btnOptOk").PerformClick();
+                stayedOpen = form.DialogResult != DialogResult.OK;
+                onHotkeys = F<TabIndexButton>(form, "btnHotkeys").Selected;
+            });
+            Assert.True(stayedOpen);
+            Assert.True(onHotkeys);
+        }
+
+        [Fact]
+        public void CombinationHeldByAnotherProgram_IsRefused()
+        {
+            IntPtr d = XOpenDisplay(IntPtr.Zero);
+            try
+            {
+                XGrabKey(d, XKeysymToKeycode(d, (IntPtr)0xFFC4 /* F7 */), 4 /* Ctrl */, XDefaultRootWindow(d), false, 1, 1);
+                XSync(d, false);
+                AppConfig.HotkeyEnabled = true;
+                AppConfig.HotkeyStartStop = "Ctrl+F7";
+                Assert.False(GlobalHotkeys.Register(RecorderMainForm.Instance));
+                AppConfig.HotkeyStartStop = "Ctrl+Alt+F7";
+                Assert.True(GlobalHotkeys.Register(RecorderMainForm.Instance));
+            }
+            finally
+            {
+                XCloseDisplay(d);
+            }
+        }
+
+        [Fact]
+        public void SwitchingToChineseSimplified_ReTextsTheMainWindowMenus()
+        {
+            WithSettingForm(form =>
+            {
+                F<SettingCtrlLang>(form, "scLang").SelectedLanguage = "ChineseSimplified";
+                F<CustomButton>(form, "btnOptOk").PerformClick();
+            });
+            var region = F<ToolStripMenuItem>(RecorderMainForm.Instance, "tsmiRecordRegion");
+            Assert.Equal(Lang.Get("CommRegion"), region.Text);
+            Assert.Contains("区域", region.Text);
+            AppConfig.Reload();
+            Assert.Equal("ChineseSimplified", AppConfig.AppLanguage);
+        }
+
+        /// <summary>
+        /// Shows SettingForm modally over the main window and runs the steps once it is on screen;
+        /// message boxes it opens are answered and the dialog is closed afterwards if still open.
+        /// </summary>
+        private static void WithSettingForm(Action<SettingForm> steps)
+        {
+            Exception error = null;
+            // Two timers: the steps may wait in a message box, which the other one answers.
+            var boxes = new System.Windows.Forms.Timer { Interval = 100 };
+            boxes.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.OfType<MessageBoxForm>().ToArray()) box.Close();
+            };
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = (SettingForm)typeof(SettingForm).GetField("showingInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                if (form == null || !form.Visible) return;
+                timer.Stop();
+                try { steps(form); } catch (Exception ex) { error = ex; }
+                if (!form.IsDisposed && form.Visible) form.Close();
+            };
+            boxes.Start();
+            timer.Start();
+            SettingForm.ShowForm(RecorderMainForm.Instance);
+            timer.Dispose();
+            boxes.Dispose();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        private static T F<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        private static void Xdotool(string args)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+            {
+                p.WaitForExit();
+            }
+        }
+
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11")] private static extern int XGrabKey(IntPtr display, int keycode, uint modifiers, IntPtr window, bool ownerEvents, int pointerMode, int keyboardMode);
+        [DllImport("libX11")] private static extern int XSync(IntPtr display, bool discard);
+    }
+}
