@@ -244,7 +244,10 @@ namespace Zenvitor.ScreenRecorder
 
         private void CenterIn(Rectangle area)
         {
-            Location = new Point(area.Left + (area.Width - Width) / 2, area.Top + (area.Height - Height) / 2);
+            var location = new Point(area.Left + (area.Width - Width) / 2, area.Top + (area.Height - Height) / 2);
+            // The header stays on the screen when the window is larger than the area it is centred in.
+            Rectangle work = Screen.FromRectangle(area).WorkingArea;
+            Location = new Point(Math.Max(work.Left, Math.Min(location.X, work.Right - Width)), Math.Max(work.Top, Math.Min(location.Y, work.Bottom - Height)));
         }
 
         #endregion

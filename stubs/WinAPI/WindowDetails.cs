@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace Zenvitor.WinAPI
@@ -36,17 +37,26 @@ namespace Zenvitor.WinAPI
             List<WindowDetails> windows = new List<WindowDetails>();
             try
             {
-                foreach (string line in Run("-root -children").Split('\n'))
+                List<Match> candidates = new List<Match>();
+                foreach (string line in Run("xwininfo", "-root -children").Split('\n'))
                 {
                     Match m = ChildLine.Match(line);
-                    if (!m.Success)
+                    if (m.Success && int.Parse(m.Groups[3].Value) > 10 && int.Parse(m.Groups[4].Value) > 10)
+                        candidates.Add(m);
+                }
+                if (candidates.Count == 0)
+                    return windows;
+                // One shell asks for the map state of every candidate (one process per window is slow).
+                StringBuilder ids = new StringBuilder();
+                foreach (Match m in candidates)
+                    ids.Append(' ').Append(m.Groups[1].Value);
+                string viewable = Run("sh", "-c \"for w in" + ids + "; do xwininfo -id $w | grep -q IsViewable && echo $w; done\"");
+                foreach (Match m in candidates)
+                {
+                    if (!viewable.Contains(m.Groups[1].Value + "\n"))
                         continue;
-                    int w = int.Parse(m.Groups[3].Value), h = int.Parse(m.Groups[4].Value);
-                    if (w <= 10 || h <= 10)
-                        continue;
-                    if (!Run("-id " + m.Groups[1].Value).Contains("IsViewable"))
-                        continue;
-                    Rectangle rect = new Rectangle(int.Parse(m.Groups[5].Value), int.Parse(m.Groups[6].Value), w, h);
+                    Rectangle rect = new Rectangle(int.Parse(m.Groups[5].Value), int.Parse(m.Groups[6].Value),
+                        int.Parse(m.Groups[3].Value), int.Parse(m.Groups[4].Value));
                     windows.Add(new WindowDetails(m.Groups[2].Value, rect));
                 }
             }
@@ -57,9 +67,9 @@ namespace Zenvitor.WinAPI
             return windows;
         }
 
-        private static string Run(string args)
+        private static string Run(string file, string args)
         {
-            ProcessStartInfo info = new ProcessStartInfo("xwininfo", args)
+            ProcessStartInfo info = new ProcessStartInfo(file, args)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,

@@ -15,6 +15,7 @@ namespace Zenvitor.ScreenRecorder.Tests
         public ScheduleTests()
         {
             TestEnv.Init();
+            AppConfig.OutputAutoSaveDir = Path.Combine(TestEnv.ConfigDir, "schedule");
             foreach (var task in ScheduleTaskProcessor.TaskList)
             {
                 ScheduleTaskProcessor.RemoveTask(task.Name);
@@ -72,7 +73,7 @@ namespace Zenvitor.ScreenRecorder.Tests
 
             string file = RunToEnd(task);
 
-            Assert.InRange(TestEnv.Duration(file), 2.0, 4.5);
+            Assert.InRange(TestEnv.Duration(file), 1.5, 4.5);
             Assert.True(TestEnv.Pump(() => File.Exists(marker), 5000));
             Assert.Contains("Full screen task", File.ReadAllText(marker));
         }

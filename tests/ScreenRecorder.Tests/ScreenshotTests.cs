@@ -127,10 +127,17 @@ namespace ScreenRecorder.Tests
                 surf.DirectlyChangeField(Zenvitor.ScreenRecorder.Interop.FieldType.LINE_COLOR, Color.Blue);
                 if (mode == DrawingModes.Text)
                 {
+                    // The click opens a modal text prompt: type into it from another thread.
+                    Thread typist = new Thread(() =>
+                    {
+                        Thread.Sleep(800);
+                        Xdo("type --delay 30 Hello");
+                        Xdo("key Return");
+                    });
+                    typist.Start();
                     Xdo("mousemove 150 150 click 1");
-                    Pump(300);
-                    Xdo("type --delay 30 Hello");
-                    Xdo("key Return");
+                    Pump(1500);
+                    typist.Join();
                 }
                 else
                 {
@@ -230,6 +237,25 @@ namespace ScreenRecorder.Tests
             File.Delete(file);
         }
 
+        /// <summary>
+        /// Read from the typing thread; the list may change meanwhile, which only means "not yet".
+        /// </summary>
+        private static bool CaptureFormShown()
+        {
+            try
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is CaptureFormWithEdit && form.Visible)
+                        return true;
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            return false;
+        }
+
         [Fact]
         public void ScreenshotCopiedWithCtrlCIsAPngOnTheClipboard()
         {
@@ -241,10 +267,15 @@ namespace ScreenRecorder.Tests
                 Pump(500);
                 Thread user = new Thread(() =>
                 {
-                    Thread.Sleep(1500);
+                    Stopwatch wait = Stopwatch.StartNew();
+                    while (wait.ElapsedMilliseconds < 10000 && !CaptureFormShown())
+                        Thread.Sleep(100);
+                    Thread.Sleep(500);
                     Drag(Region.Location, new Point(Region.Right, Region.Bottom));
                     Thread.Sleep(800);
-                    Xdo("key ctrl+c");
+                    // With no window manager, the keyboard goes to the window X has focused.
+                    string window = Run("xdotool", "getmouselocation --shell").Split('\n')[3].Replace("WINDOW=", "").Trim();
+                    Xdo("windowfocus --sync " + window + " key ctrl+c");
                 });
                 user.Start();
                 CaptureProcessor.ScreenCapture(screen, new CaptureArguments { HideInterface = false, IncludeCursor = false });

@@ -147,7 +147,7 @@ namespace Zenvitor.ScreenCaptureImage
                 KeyPreview = true;
                 BackColor = Color.FromArgb(84, 170, 212);
                 Padding = new Padding(1);
-                textBox.Font = new Font(font.FontFamily, font.Size);
+                textBox.Font = font;
                 textBox.ForeColor = color;
                 textBox.BorderStyle = BorderStyle.None;
                 textBox.Dock = DockStyle.Fill;

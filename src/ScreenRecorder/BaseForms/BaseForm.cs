@@ -17,6 +17,24 @@ namespace Zenvitor.ScreenRecorder.BaseForms
         public bool DisableUserClose { get; set; }
 
         /// <summary>
+        /// Mono maps a window created with WS_VISIBLE inside CreateWindow and runs OnLoad there,
+        /// before the control records its creating thread, so Invoke from a thread started in
+        /// OnLoad ran on that thread. Without it the window is shown once the handle exists.
+        /// </summary>
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                CreateParams cp = base.CreateParams;
+                if (!Created)
+                {
+                    cp.Style &= ~0x10000000; // WS_VISIBLE
+                }
+                return cp;
+            }
+        }
+
+        /// <summary>
         /// Closes the window even when DisableUserClose is set.
         /// </summary>
         public void DoClose()

@@ -81,7 +81,7 @@ namespace Zenvitor.ScreenRecorder.Controls
         public bool ShowIcon
         {
             get { return showIcon; }
-            set { showIcon = value; Invalidate(); }
+            set { showIcon = value; FitWidth(); Invalidate(); }
         }
 
         /// <summary>
@@ -104,6 +104,7 @@ namespace Zenvitor.ScreenRecorder.Controls
                 if (timeText != value)
                 {
                     timeText = value ?? "";
+                    FitWidth();
                     Invalidate();
                 }
             }
@@ -216,6 +217,33 @@ namespace Zenvitor.ScreenRecorder.Controls
             {
                 g.FillRectangle(DisableMask.DisabledMaskBrush, ClientRectangle);
             }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            FitWidth();
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            FitWidth();
+        }
+
+        /// <summary>
+        /// With an icon the button takes the width of its icon, caption and time text, so the
+        /// countdown after the caption stays visible.
+        /// </summary>
+        private void FitWidth()
+        {
+            Image img = CurrentIcon;
+            if (!showIcon || img == null)
+            {
+                return;
+            }
+            Width = Padding.Horizontal + DpiProcessor.GetScaledValue(marginLeft) + img.GetScaledSize().Width + DpiProcessor.GetScaledValue(8)
+                + TextRenderer.MeasureText(Text + timeText, Font).Width;
         }
 
         protected override void OnMouseEnter(EventArgs e)
