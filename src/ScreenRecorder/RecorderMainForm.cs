@@ -1378,6 +1378,9 @@ namespace Zenvitor.ScreenRecorder
             // counts show the app icon. Ticks 1 and 2 together make one blink, so a full cycle
             // takes 800 ms.
             this.notifyIconTimer.Interval = 400;
+            // The ticks run on the UI thread: Mono's tray icon redraws its image when the icon
+            // changes, and a redraw from a pool thread races with the UI thread's.
+            this.notifyIconTimer.SynchronizingObject = this;
             this.notifyIconTimer.Elapsed += (a, b) =>
             {
                 this.notifyIconTimerTickCount++;
@@ -1902,7 +1905,7 @@ namespace Zenvitor.ScreenRecorder
             {
                 ItemImageSize = DpiProcessor.GetScaledSize(new Size(20, 20))
             };
-            foreach (var menu in new ToolStrip[] { mainMenu, moreMenu, supportMenu, toolsMenu, shareMenu, notifyIconMenu })
+            foreach (var menu in new ToolStrip[] { mainMenu, moreMenu, supportMenu, toolsMenu, shareMenu, notifyIconMenu, tsmiRecordAroundMouse.DropDown })
             {
                 menu.Renderer = renderer;
             }

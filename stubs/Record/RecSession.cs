@@ -449,7 +449,6 @@ namespace Zenvitor.Utils.Record
         {
             var o = Options;
             var args = new List<string> { "-hide_banner", "-nostats", "-loglevel", "info", "-y" };
-            bool grab = false;
             bool video = !IsAudioOnly;
             int fps = o.VideoFramerate > 0 ? o.VideoFramerate : 24;
             if (o.RecordType == enumRecType.WebCamera)
@@ -460,7 +459,6 @@ namespace Zenvitor.Utils.Record
             }
             else if (video)
             {
-                grab = true;
                 Rectangle r = GrabRectangle(o.RecordRect);
                 args.AddRange(new[] { "-thread_queue_size", "512", "-analyzeduration", "0", "-probesize", "32", "-f", "x11grab", "-draw_mouse", o.IncludeMouse ? "1" : "0",
                     "-framerate", fps.ToString(), "-video_size", r.Width + "x" + r.Height });
@@ -481,10 +479,8 @@ namespace Zenvitor.Utils.Record
                 {
                     continue;
                 }
-                if (!grab)
-                {
-                    args.Add("-re");
-                }
+                // Generated sound is read at its own rate, so ffmpeg never outruns the clock.
+                args.Add("-re");
                 args.AddRange(new[] { "-analyzeduration", "0", "-probesize", "32", "-f", "lavfi", "-i", source.LavfiSource });
                 levels.Add(source.Type == enumAudioDeviceType.SystemPlayback ? o.SystemLevel : o.MicrophoneLevel);
             }

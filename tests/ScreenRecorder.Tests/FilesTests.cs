@@ -228,7 +228,7 @@ namespace Zenvitor.ScreenRecorder.Tests
         {
             // The stand-in server takes a file named "slow..." slowly, so the upload is still running.
             string name = "slow-" + Guid.NewGuid().ToString("N") + ".mp4";
-            var row = NewRecording(name, 4 * 1024 * 1024);
+            var row = NewRecording(name, 16 * 1024 * 1024);
             ClickMenu("tsmiUploadYOUTUBE");
             Assert.True(TestEnv.Pump(() => StatusCell(row).Status == DataGridViewStatus.Processing && StatusCell(row).Percent > 0, 20000));
 

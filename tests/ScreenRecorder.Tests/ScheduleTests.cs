@@ -82,6 +82,7 @@ namespace Zenvitor.ScreenRecorder.Tests
         public void AudioOnlyTaskRecordsAnAudioFile()
         {
             AppConfig.RecAudioInput = enumAudioInput.SystemSound.ToString();
+            AppConfig.RecAudioFileFormat = "MP3";
             var task = NewTask("Audio task", ScheduledTask.TaskAction.OnlyAudio, DateTime.Now.AddSeconds(1), 2);
 
             string file = RunToEnd(task);

@@ -228,7 +228,12 @@ namespace Zenvitor.ScreenCaptureImage
                 return;
             }
             pen.CustomEndCap = ArrowHead.Create(LineThickness);
-            graphics.DrawCurve(pen, points.ToArray(), 0.5f);
+            // libgdiplus leaves the custom cap off DrawCurve; a path keeps it.
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddCurve(points.ToArray(), 0.5f);
+                graphics.DrawPath(pen, path);
+            }
         }
     }
 
@@ -286,12 +291,21 @@ namespace Zenvitor.ScreenCaptureImage
                     gs.InterpolationMode = InterpolationMode.HighQualityBilinear;
                     gs.DrawImage(source, new Rectangle(0, 0, w, h), 0, 0, area.Width, area.Height, GraphicsUnit.Pixel, attributes);
                 }
+                // libgdiplus leaves the enlarged edges see-through and smooths even with
+                // NearestNeighbor: enlarge over a copy of the area, and fill the blocks by hand.
+                using (Graphics gb = Graphics.FromImage(source))
                 {
-                    graphics.InterpolationMode = enlargeMode;
-                    graphics.PixelOffsetMode = PixelOffsetMode.Half;
-                    graphics.CompositingMode = CompositingMode.SourceCopy;
-                    graphics.DrawImage(small, area, 0, 0, w, h, GraphicsUnit.Pixel, attributes);
+                    gb.InterpolationMode = enlargeMode;
+                    if (enlargeMode != InterpolationMode.NearestNeighbor)
+                        gb.DrawImage(small, new Rectangle(0, 0, area.Width, area.Height), 0, 0, w, h, GraphicsUnit.Pixel, attributes);
+                    else
+                        for (int x = 0; x < w; x++)
+                            for (int y = 0; y < h; y++)
+                                using (Brush brush = new SolidBrush(Color.FromArgb(255, small.GetPixel(x, y))))
+                                    gb.FillRectangle(brush, Rectangle.FromLTRB(x * area.Width / w, y * area.Height / h, (x + 1) * area.Width / w, (y + 1) * area.Height / h));
                 }
+                graphics.CompositingMode = CompositingMode.SourceCopy;
+                graphics.DrawImage(source, area, 0, 0, area.Width, area.Height, GraphicsUnit.Pixel);
             }
         }
     }

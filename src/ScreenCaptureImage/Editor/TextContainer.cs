@@ -74,7 +74,11 @@ namespace Zenvitor.ScreenCaptureImage
             {
                 if (Parent != null)
                     prompt.Location = Parent.PointToScreen(new Point(Left, Top));
-                if (prompt.ShowDialog(Parent) != DialogResult.OK || prompt.Value.Trim().Length == 0)
+                DialogResult result = prompt.ShowDialog(Parent);
+                // Without a window manager nothing gives the keyboard back to the editor (Esc, Ctrl+Z).
+                if (Parent != null)
+                    Parent.Focus();
+                if (result != DialogResult.OK || prompt.Value.Trim().Length == 0)
                     return false;
                 Text = prompt.Value;
             }
