@@ -6,8 +6,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// The forms share one UI state (settings, language, the main window's singleton): run tests one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// The forms share one UI state (settings, language, the main window's singleton): run tests one at a
+// time, all on one thread, so windows and WinForms timers made by one test keep working in the next.
+[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
 
 namespace Zenvitor.ScreenRecorder.Tests
 {
