@@ -20,6 +20,13 @@ namespace Zenvitor.ScreenRecorder
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // A form closed before its window exists is disposed without FormClosing, so the
+                // handlers subscribed through the type are removed here too.
+                LangProcessor.LanguageChanged -= OnLanguageChanged;
+                UnBindRecEvents();
+            }
 
             base.Dispose(disposing);
         }

@@ -1,14 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Abstractions;
 
 // The forms share one UI state (settings, language, the main window's singleton): run tests one at a
 // time, all on one thread, so windows and WinForms timers made by one test keep working in the next.
 [assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
+// The classes run in the order of their names, the same in every build.
+[assembly: TestCollectionOrderer("Zenvitor.ScreenRecorder.Tests.ByNameOrderer", "ScreenRecorder.Tests")]
 
 namespace Zenvitor.ScreenRecorder.Tests
 {
@@ -57,6 +62,14 @@ namespace Zenvitor.ScreenRecorder.Tests
                 p.WaitForExit();
                 return double.Parse(output, CultureInfo.InvariantCulture);
             }
+        }
+    }
+
+    public class ByNameOrderer : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName, StringComparer.Ordinal);
         }
     }
 }
