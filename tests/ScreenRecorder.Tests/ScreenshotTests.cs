@@ -220,6 +220,9 @@ namespace ScreenRecorder.Tests
                 Thread typist = new Thread(() =>
                 {
                     Thread.Sleep(1500);
+                    // Keyboard focus follows the pointer (no window manager): click the file name
+                    // box of the dialog, which opens in the middle of the 1280x800 screen.
+                    Xdo("mousemove 670 530 click 1");
                     Xdo("key ctrl+a type --delay 20 " + file);
                     Xdo("key Return");
                 });
