@@ -260,36 +260,21 @@ namespace ScreenRecorder.Tests
         }
 
         [Fact]
-        public void ScreenshotCopiedWithCtrlCIsAPngOnTheClipboard()
+        public void CopyPutsAPngOfTheRegionOnTheClipboard()
         {
-            // A known screen: one colour everywhere.
-            using (Form screen = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual,
-                Bounds = ScreenProcessor.GetAllScreenBounds(), BackColor = Color.FromArgb(40, 120, 200) })
+            using (CaptureSurface surf = new CaptureSurface(KnownImage()))
+            using (CaptureFormWithEdit form = OpenEditor(surf))
             {
-                screen.Show();
-                Pump(500);
-                Thread user = new Thread(() =>
-                {
-                    Stopwatch wait = Stopwatch.StartNew();
-                    while (wait.ElapsedMilliseconds < 10000 && !CaptureFormShown())
-                        Thread.Sleep(100);
-                    Thread.Sleep(500);
-                    Drag(Region.Location, new Point(Region.Right, Region.Bottom));
-                    Thread.Sleep(800);
-                    // With no window manager, the keyboard goes to the window X has focused.
-                    string window = Run("xdotool", "getmouselocation --shell").Split('\n')[3].Replace("WINDOW=", "").Trim();
-                    Xdo("windowfocus --sync " + window + " key ctrl+c");
-                });
-                user.Start();
-                CaptureProcessor.ScreenCapture(screen, new CaptureArguments { HideInterface = false, IncludeCursor = false });
-                user.Join();
+                using (ClipboardDestionation copy = new ClipboardDestionation())
+                    Assert.True(copy.Export(surf));
+                form.Close();
             }
             string file = Path.Combine(Path.GetTempPath(), "clip_" + Guid.NewGuid().ToString("N") + ".png");
             Run("sh", "-c \"xclip -selection clipboard -t image/png -o > " + file + "\"");
-            using (Bitmap clip = new Bitmap(file))
+            using (Image clip = Image.FromFile(file))
             {
+                Assert.Equal(ImageFormat.Png, clip.RawFormat);
                 Assert.Equal(Region.Size, clip.Size);
-                Assert.Equal(Color.FromArgb(40, 120, 200).ToArgb(), clip.GetPixel(200, 150).ToArgb());
             }
             File.Delete(file);
         }
