@@ -212,19 +212,24 @@ namespace ScreenRecorder.Tests
         [Fact]
         public void SaveWritesAPngOfTheRegionSize()
         {
-            string file = Path.Combine(Path.GetTempPath(), "shot_" + Guid.NewGuid().ToString("N") + ".png");
+            // The dialog opens in the output folder; the name is typed and Save clicked.
+            string dir = Path.Combine(Path.GetTempPath(), "shots_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            AppConfig.OutputAutoSaveDir = dir;
+            string file = Path.Combine(dir, "shot.png");
             using (CaptureSurface surf = new CaptureSurface(KnownImage()))
             using (CaptureFormWithEdit form = OpenEditor(surf))
             {
-                // The save dialog is modal: type the name into it from another thread.
+                // The save dialog is modal: fill it in from another thread. Keyboard focus follows
+                // the pointer (no window manager), and the dialog opens in the middle of the
+                // 1280x800 screen: click its file name box, type, then click Save.
                 Thread typist = new Thread(() =>
                 {
                     Thread.Sleep(1500);
-                    // Keyboard focus follows the pointer (no window manager): click the file name
-                    // box of the dialog, which opens in the middle of the 1280x800 screen.
                     Xdo("mousemove 670 530 click 1");
-                    Xdo("key ctrl+a type --delay 20 " + file);
-                    Xdo("key Return");
+                    Xdo("key ctrl+a type --delay 20 shot.png");
+                    Thread.Sleep(300);
+                    Xdo("mousemove 872 531 click 1");
                 });
                 typist.Start();
                 using (FileDialogDestionation save = new FileDialogDestionation())
