@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows.Forms;
 using Zenvitor.ScreenRecorder.CaptureSetting;
 using Zenvitor.Utils.Record;
@@ -31,8 +30,7 @@ namespace Zenvitor.ScreenRecorder
         private static readonly ILog log = LogManager.GetLogger(typeof(GlobalHotkeys));
         private static readonly object sync = new object();
         private static IntPtr display = IntPtr.Zero;
-        private static Thread listener = null;
-        private static volatile bool stopping = false;
+        private static System.Windows.Forms.Timer poller = null;
         private static List<Grab> grabs = new List<Grab>();
 
         // Error handling is process-wide in Xlib: while grabbing, our handler takes the errors of
@@ -85,12 +83,11 @@ namespace Zenvitor.ScreenRecorder
 
                     if (grabs.Count > 0)
                     {
-                        stopping = false;
+                        // Polled on the UI thread: Xlib is not set up for calls from two threads.
                         IntPtr d = display;
-                        listener = new Thread(() => Listen(owner, d));
-                        listener.IsBackground = true;
-                        listener.Name = "GlobalHotkeys";
-                        listener.Start();
+                        poller = new System.Windows.Forms.Timer { Interval = 20 };
+                        poller.Tick += (sender, e) => Poll(d);
+                        poller.Start();
                     }
                 }
                 catch (Exception ex)
@@ -110,14 +107,10 @@ namespace Zenvitor.ScreenRecorder
         {
             lock (sync)
             {
-                if (listener != null)
+                if (poller != null)
                 {
-                    stopping = true;
-                    if (listener != Thread.CurrentThread)
-                    {
-                        listener.Join(2000);
-                    }
-                    listener = null;
+                    poller.Dispose();
+                    poller = null;
                 }
                 if (display != IntPtr.Zero)
                 {
@@ -237,51 +230,34 @@ namespace Zenvitor.ScreenRecorder
             return true;
         }
 
-        private static void Listen(Form owner, IntPtr d)
+        private static void Poll(IntPtr d)
         {
             IntPtr ev = Marshal.AllocHGlobal(256);
             try
             {
-                while (!stopping)
+                while (XPending(d) > 0)
                 {
-                    while (!stopping && XPending(d) > 0)
+                    XNextEvent(d, ev);
+                    if (Marshal.ReadInt32(ev) != KeyPress) continue;
+                    var key = (XKeyEvent)Marshal.PtrToStructure(ev, typeof(XKeyEvent));
+                    uint mods = key.state & (ShiftMask | ControlMask | Mod1Mask);
+                    foreach (var g in grabs.ToArray())
                     {
-                        XNextEvent(d, ev);
-                        if (Marshal.ReadInt32(ev) != KeyPress) continue;
-                        var key = (XKeyEvent)Marshal.PtrToStructure(ev, typeof(XKeyEvent));
-                        uint mods = key.state & (ShiftMask | ControlMask | Mod1Mask);
-                        HotKeyHandler handler = null;
-                        foreach (var g in grabs.ToArray())
+                        if (g.KeyCode == (int)key.keycode && g.Modifiers == mods)
                         {
-                            if (g.KeyCode == (int)key.keycode && g.Modifiers == mods)
+                            log.InfoFormat("Hotkeys: '{0}' pressed", g.Text);
+                            try
                             {
-                                handler = g.Handler;
-                                log.InfoFormat("Hotkeys: '{0}' pressed", g.Text);
+                                g.Handler();
                             }
-                        }
-                        if (handler != null)
-                        {
-                            // Queued, not waited for: an action may open a modal window, and
-                            // Unregister (on the UI thread) waits for this thread.
-                            owner.SafeBeginInvokeCallback(() =>
+                            catch (Exception ex)
                             {
-                                try
-                                {
-                                    handler();
-                                }
-                                catch (Exception ex)
-                                {
-                                    log.Error("Hotkeys: action failed", ex);
-                                }
-                            });
+                                log.Error("Hotkeys: action failed", ex);
+                            }
+                            return;
                         }
                     }
-                    Thread.Sleep(20);
                 }
-            }
-            catch (Exception ex)
-            {
-                log.Error("Hotkeys: listener stopped", ex);
             }
             finally
             {

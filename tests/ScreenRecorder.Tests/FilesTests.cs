@@ -189,10 +189,10 @@ namespace Zenvitor.ScreenRecorder.Tests
             };
 
             ClickMenu("tsmiUploadYOUTUBE");
-            Assert.True(TestEnv.Pump(() => file.YoutubeUrl != "", 30000));
+            // The link is stored before the row's status cell is told the result.
+            Assert.True(TestEnv.Pump(() => file.YoutubeUrl != "" && StatusCell(row).Status == DataGridViewStatus.None, 30000));
 
             Assert.True(shownPercent > 0);
-            Assert.Equal(DataGridViewStatus.None, StatusCell(row).Status);
             Assert.Equal(file.YoutubeUrl, StatusCell(row).YoutubeUrl);
             Assert.StartsWith("http://" + AppConfig.ServiceHost + "/u/", file.YoutubeUrl);
             string copy = StoredCopy("SCREENRECORDER_SERVER_ROOT", name);
