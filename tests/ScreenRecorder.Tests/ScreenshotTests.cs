@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -220,21 +221,29 @@ namespace ScreenRecorder.Tests
             using (CaptureSurface surf = new CaptureSurface(KnownImage()))
             using (CaptureFormWithEdit form = OpenEditor(surf))
             {
-                // The save dialog is modal: fill it in from another thread. Keyboard focus follows
-                // the pointer (no window manager), and the dialog opens in the middle of the
-                // 1280x800 screen: click its file name box, type, then click Save.
-                Thread typist = new Thread(() =>
+                // The save dialog is modal: a timer of this thread fills in its file name box and
+                // presses its Save button.
+                var typist = new System.Windows.Forms.Timer { Interval = 200 };
+                typist.Tick += (sender, e) =>
                 {
-                    Thread.Sleep(1500);
-                    Xdo("mousemove 670 530 click 1");
-                    Xdo("key ctrl+a type --delay 20 shot.png");
-                    Thread.Sleep(300);
-                    Xdo("mousemove 872 531 click 1");
-                });
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        var controls = Descendants(dialog).ToList();
+                        var name = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+                        var button = controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == "Save");
+                        if (name != null && button != null)
+                        {
+                            typist.Stop();
+                            name.Text = file;
+                            button.PerformClick();
+                            return;
+                        }
+                    }
+                };
                 typist.Start();
                 using (FileDialogDestionation save = new FileDialogDestionation())
                     Assert.True(save.Export(surf));
-                typist.Join();
+                typist.Dispose();
                 form.Close();
             }
             using (Image saved = Image.FromFile(file))
@@ -282,6 +291,16 @@ namespace ScreenRecorder.Tests
                 Assert.Equal(Region.Size, clip.Size);
             }
             File.Delete(file);
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control inner in Descendants(child))
+                    yield return inner;
+            }
         }
 
         private static void Click(ToolStripItem item)

@@ -196,7 +196,8 @@ namespace Zenvitor.ScreenRecorder.Tests
             var boxes = new System.Windows.Forms.Timer { Interval = 100 };
             boxes.Tick += (s, e) =>
             {
-                foreach (var box in Application.OpenForms.OfType<MessageBoxForm>().ToArray()) box.Close();
+                // Ending the modal loop through DialogResult does not depend on Close being allowed.
+                foreach (var box in Application.OpenForms.Cast<Form>().OfType<MessageBoxForm>().ToArray()) box.DialogResult = DialogResult.OK;
             };
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
