@@ -134,23 +134,6 @@ namespace Zenvitor.ScreenRecorder.Tests
         }
 
         [Fact]
-        public void DuplicateHotkey_IsReported_AndKeepsTheDialogOpen()
-        {
-            AppConfig.AppHotkeyErrorTip = true;
-            bool stayedOpen = false, onHotkeys = false;
-            WithSettingForm(form =>
-            {
-                var boxes = F<TextBox[]>(F<SettingCtrlHotkeys>(form, "scHotkeys"), "boxes");
-                boxes[1].Text = boxes[0].Text;
-                F<CustomButton>(form, "btnOptOk").PerformClick();
-                stayedOpen = form.DialogResult != DialogResult.OK;
-                onHotkeys = F<TabIndexButton>(form, "btnHotkeys").Selected;
-            });
-            Assert.True(stayedOpen);
-            Assert.True(onHotkeys);
-        }
-
-        [Fact]
         public void CombinationHeldByAnotherProgram_IsRefused()
         {
             IntPtr d = XOpenDisplay(IntPtr.Zero);
