@@ -14,7 +14,7 @@ namespace Zenvitor.ScreenRecorder
         /// <summary>The switch of the autostart entry that AutoRunProcessor writes.</summary>
         public const string AutoRunSwitch = "--autorun";
 
-        /// <summary>The switch of the launcher that starts the program without limits.</summary>
+        /// <summary>The switch of the launcher that hides the registration info and the account button.</summary>
         public const string UnlimitedSwitch = "--unlimited";
 
         private static readonly ILog log = LogManager.GetLogger(typeof(Program));

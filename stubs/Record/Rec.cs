@@ -6,6 +6,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using log4net;
 using Zenvitor.Utils.Record.Mgr;
@@ -87,14 +88,7 @@ namespace Zenvitor.Utils.Record
             {
                 foreach (Action action in events.GetConsumingEnumerable())
                 {
-                    try
-                    {
-                        action();
-                    }
-                    catch (Exception ex)
-                    {
-                        log.Error("Error in a recording event handler.", ex);
-                    }
+                    action();
                 }
             }) { IsBackground = true, Name = "Rec events" };
             thread.Start();
@@ -178,7 +172,7 @@ namespace Zenvitor.Utils.Record
                     return false;
                 }
                 current = session;
-                Raise(() => onStart(sid));
+                Raise(() => onStart, sid);
                 return true;
             }
         }
@@ -243,23 +237,40 @@ namespace Zenvitor.Utils.Record
             }
         }
 
-        internal static void Raise(Action action)
+        /// <summary>
+        /// Queues the event. Each handler is called by itself, so one that throws does not keep the
+        /// event from the others.
+        /// </summary>
+        internal static void Raise(Func<Delegate> handlers, params object[] args)
         {
-            events.Add(action);
+            events.Add(() =>
+            {
+                foreach (Delegate handler in handlers().GetInvocationList())
+                {
+                    try
+                    {
+                        handler.DynamicInvoke(args);
+                    }
+                    catch (TargetInvocationException ex)
+                    {
+                        log.Error("Error in a recording event handler.", ex.InnerException);
+                    }
+                }
+            });
         }
 
         internal static void RaiseError(string sid, enumErrorCode code, string message)
         {
             log.ErrorFormat("Recording {0} error {1}: {2}", sid, code, message);
-            Raise(() => onError(sid, code, message));
+            Raise(() => onError, sid, code, message);
         }
 
-        internal static void RaiseRecording(string sid, long ms, long bytes) { Raise(() => onRecording(sid, ms, bytes)); }
-        internal static void RaisePaused(string sid, long ms) { Raise(() => onPaused(sid, ms)); }
-        internal static void RaiseResume(string sid) { Raise(() => onResume(sid)); }
-        internal static void RaiseStopping(string sid, enumRecStopType t, string file, long ms) { Raise(() => onStopping(sid, t, file, ms)); }
-        internal static void RaiseStopped(string sid, enumRecStopType t, string file) { Raise(() => onStopped(sid, t, file)); }
-        internal static void RaiseProcessing(string sid, int percent, string video, string file) { Raise(() => onProcessing(sid, percent, video, "", file)); }
-        internal static void RaiseCompleted(string sid, MediaInfo mi) { Raise(() => onCompleted(sid, mi)); }
+        internal static void RaiseRecording(string sid, long ms, long bytes) { Raise(() => onRecording, sid, ms, bytes); }
+        internal static void RaisePaused(string sid, long ms) { Raise(() => onPaused, sid, ms); }
+        internal static void RaiseResume(string sid) { Raise(() => onResume, sid); }
+        internal static void RaiseStopping(string sid, enumRecStopType t, string file, long ms) { Raise(() => onStopping, sid, t, file, ms); }
+        internal static void RaiseStopped(string sid, enumRecStopType t, string file) { Raise(() => onStopped, sid, t, file); }
+        internal static void RaiseProcessing(string sid, int percent, string video, string file) { Raise(() => onProcessing, sid, percent, video, "", file); }
+        internal static void RaiseCompleted(string sid, MediaInfo mi) { Raise(() => onCompleted, sid, mi); }
     }
 }

@@ -145,9 +145,10 @@ namespace Zenvitor.Net.Upload
 
         private void Raise(UploadCancel cancel, Action action)
         {
+            // Progress posted before the result is shown before it; none is shown after a stop.
             Post(() =>
             {
-                if (!cancel.Finished)
+                if (!cancel.Cancelled)
                 {
                     action();
                 }

@@ -18,8 +18,20 @@ namespace ScreenRecorder.Tests
     /// and driven with the real mouse (xdotool). The windows live on one UI thread (ControlsUi);
     /// the test thread moves the mouse and waits for the result.
     /// </summary>
-    public class ControlsTests
+    public class ControlsTests : IClassFixture<ControlsTests.UiThreadEnd>
     {
+        /// <summary>
+        /// Ends the UI thread after the class's last test: a second thread reading X events while
+        /// the other tests use X crashes Xlib.
+        /// </summary>
+        public sealed class UiThreadEnd : IDisposable
+        {
+            public void Dispose()
+            {
+                ControlsUi.Stop();
+            }
+        }
+
         [Fact]
         public void ImageButton_ShowsHoverAndDownImages_AndRaisesClick()
         {
@@ -353,12 +365,16 @@ namespace ScreenRecorder.Tests
     internal static class ControlsUi
     {
         private static readonly Control marshal;
+        private static readonly Thread thread;
 
         static ControlsUi()
         {
+            // Mono posts to every WinForms synchronization context through one control, made by the
+            // first thread that asks: make it on the test thread, which the later tests pump.
+            new WindowsFormsSynchronizationContext();
             var ready = new ManualResetEvent(false);
             Control c = null;
-            var thread = new Thread(() =>
+            thread = new Thread(() =>
             {
                 c = new Control();
                 c.CreateControl();
@@ -370,6 +386,12 @@ namespace ScreenRecorder.Tests
             thread.Start();
             ready.WaitOne();
             marshal = c;
+        }
+
+        public static void Stop()
+        {
+            marshal.Invoke((MethodInvoker)Application.ExitThread);
+            thread.Join(5000);
         }
 
         public static void Run(Action action)

@@ -112,7 +112,14 @@ namespace Zenvitor.ScreenRecorder.Recording
             }
             if (form.InvokeRequired)
             {
-                form.BeginInvoke(action);
+                try
+                {
+                    form.BeginInvoke(action);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The window is closing on its own thread and has no handle left.
+                }
             }
             else
             {
