@@ -348,10 +348,7 @@ namespace ScreenRecorder.Tests
 
         private static void Xdotool(string args)
         {
-            using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
-            {
-                p.WaitForExit();
-            }
+            Zenvitor.ScreenRecorder.Tests.TestEnv.Xdotool(args);
             Thread.Sleep(50);
         }
 

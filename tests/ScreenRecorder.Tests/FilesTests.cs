@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.ScreenRecorder.Controls;
+using static Zenvitor.ScreenRecorder.Tests.TestEnv;
 
 namespace Zenvitor.ScreenRecorder.Tests
 {
@@ -92,27 +93,6 @@ namespace Zenvitor.ScreenRecorder.Tests
                 .SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>()))
                 .Single(i => i.Name == name);
             item.PerformClick();
-        }
-
-        /// <summary>Runs act on the first visible T that opens (a modal dialog runs its own loop).</summary>
-        private static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            var watch = Stopwatch.StartNew();
-            timer.Tick += (a, b) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null || watch.ElapsedMilliseconds > 20000)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    if (form != null)
-                    {
-                        act(form);
-                    }
-                }
-            };
-            timer.Start();
         }
 
         private static string StoredCopy(string rootVariable, string name)

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Xunit;
 using Zenvitor.ScreenRecorder.Recording.Edit;
 using Zenvitor.Utils.Record;
+using static Zenvitor.ScreenRecorder.Tests.TestEnv;
 
 namespace Zenvitor.ScreenRecorder.Tests
 {
@@ -74,27 +75,6 @@ namespace Zenvitor.ScreenRecorder.Tests
             Assert.True(TestEnv.Pump(() => form.Visible && form.IsHandleCreated, 10000));
             TestEnv.Pump(() => false, 200);
             return form;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            var field = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            return (T)field.GetValue(owner);
-        }
-
-        private static object Call(object owner, string name, params object[] args)
-        {
-            var method = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
-            return method.Invoke(owner, args);
-        }
-
-        private static void Xdotool(string args)
-        {
-            using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
-            {
-                p.WaitForExit();
-            }
         }
 
         /// <summary>Lets the UI run for the given time.</summary>

@@ -11,6 +11,7 @@ using Xunit;
 using Zenvitor.CommUtilities;
 using Zenvitor.ScreenRecorder;
 using Zenvitor.ScreenRecorder.Controls;
+using static Zenvitor.ScreenRecorder.Tests.TestEnv;
 
 namespace Zenvitor.ScreenRecorder.Tests
 {
@@ -52,19 +53,19 @@ namespace Zenvitor.ScreenRecorder.Tests
                 string audio = null;
                 WithSettingForm(form =>
                 {
-                    F<RoundLabel>(F<SettingCtrlOutput>(form, "scOutput"), "txtOutputFolder").Text = outDir;
-                    F<RoundDropDown>(F<SettingCtrlVideo>(form, "scVideo"), "cboFrameRate").Text = "25";
-                    var audioCombo = F<RoundDropDownList>(F<SettingCtrlAudio>(form, "scAudio"), "cboOutputType").ComboBox;
+                    Field<RoundLabel>(Field<SettingCtrlOutput>(form, "scOutput"), "txtOutputFolder").Text = outDir;
+                    Field<RoundDropDown>(Field<SettingCtrlVideo>(form, "scVideo"), "cboFrameRate").Text = "25";
+                    var audioCombo = Field<RoundDropDownList>(Field<SettingCtrlAudio>(form, "scAudio"), "cboOutputType").ComboBox;
                     audioCombo.SelectedIndex = Enumerable.Range(0, audioCombo.Items.Count).First(i => (string)audioCombo.Items[i] != "MP3");
                     audio = (string)audioCombo.SelectedItem;
-                    F<ImageCheckBox>(F<SettingCtrlScreenshot>(form, "scScreenshot"), "ichkIncludeCursor").Checked = cursor;
-                    F<ImageCheckBox>(F<SettingCtrlRecording>(form, "scRecording"), "chkAudioTips").Checked = beep;
-                    F<ImageCheckBox>(F<SettingCtrlMouseStyle>(form, "scMouseStyle"), "chkAnimateBtns").Checked = animate;
-                    F<TextBox[]>(F<SettingCtrlHotkeys>(form, "scHotkeys"), "boxes")[2].Text = "Ctrl+Shift+F9";
-                    F<ImageCheckBox>(F<SettingCtrlUpload>(form, "scUpload"), "chkOpenWebPage").Checked = openWeb;
-                    F<ImageCheckBox>(F<SettingCtrlStart>(form, "scStart"), "chkRunWithWindows").Checked = true;
-                    F<RadioButton>(F<SettingCtrlMainPanel>(form, "scMainPanel"), "rdoExit").Checked = true;
-                    F<CustomButton>(form, "btnOptOk").PerformClick();
+                    Field<ImageCheckBox>(Field<SettingCtrlScreenshot>(form, "scScreenshot"), "ichkIncludeCursor").Checked = cursor;
+                    Field<ImageCheckBox>(Field<SettingCtrlRecording>(form, "scRecording"), "chkAudioTips").Checked = beep;
+                    Field<ImageCheckBox>(Field<SettingCtrlMouseStyle>(form, "scMouseStyle"), "chkAnimateBtns").Checked = animate;
+                    Field<TextBox[]>(Field<SettingCtrlHotkeys>(form, "scHotkeys"), "boxes")[2].Text = "Ctrl+Shift+F9";
+                    Field<ImageCheckBox>(Field<SettingCtrlUpload>(form, "scUpload"), "chkOpenWebPage").Checked = openWeb;
+                    Field<ImageCheckBox>(Field<SettingCtrlStart>(form, "scStart"), "chkRunWithWindows").Checked = true;
+                    Field<RadioButton>(Field<SettingCtrlMainPanel>(form, "scMainPanel"), "rdoExit").Checked = true;
+                    Field<CustomButton>(form, "btnOptOk").PerformClick();
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                 });
 
@@ -102,8 +103,8 @@ namespace Zenvitor.ScreenRecorder.Tests
             AppConfig.SaveConfig();
             WithSettingForm(form =>
             {
-                F<CustomButton>(form, "btnResetDialog").PerformClick();
-                F<CustomButton>(form, "btnOptOk").PerformClick();
+                Field<CustomButton>(form, "btnResetDialog").PerformClick();
+                Field<CustomButton>(form, "btnOptOk").PerformClick();
             });
 
             AppConfig.Reload();
@@ -158,10 +159,10 @@ namespace Zenvitor.ScreenRecorder.Tests
         {
             WithSettingForm(form =>
             {
-                F<SettingCtrlLang>(form, "scLang").SelectedLanguage = "ChineseSimplified";
-                F<CustomButton>(form, "btnOptOk").PerformClick();
+                Field<SettingCtrlLang>(form, "scLang").SelectedLanguage = "ChineseSimplified";
+                Field<CustomButton>(form, "btnOptOk").PerformClick();
             });
-            var region = F<ToolStripMenuItem>(RecorderMainForm.Instance, "tsmiRecordRegion");
+            var region = Field<ToolStripMenuItem>(RecorderMainForm.Instance, "tsmiRecordRegion");
             Assert.Equal(Lang.Get("CommRegion"), region.Text);
             Assert.Contains("区域", region.Text);
             AppConfig.Reload();
@@ -197,24 +198,6 @@ namespace Zenvitor.ScreenRecorder.Tests
             timer.Dispose();
             boxes.Dispose();
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
-        }
-
-        private static T F<T>(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (field != null) return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        private static void Xdotool(string args)
-        {
-            using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
-            {
-                p.WaitForExit();
-            }
         }
 
         [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Xunit;
 using Zenvitor.CommUtilities;
 using Zenvitor.CommUtilities.Native;
+using static Zenvitor.ScreenRecorder.Tests.TestEnv;
 
 namespace Zenvitor.ScreenRecorder.Tests
 {
@@ -48,19 +49,6 @@ namespace Zenvitor.ScreenRecorder.Tests
             AppConfig.AppHotkeyErrorTip = oldHotkeyErrorTip;
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            var field = owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            return (T)field.GetValue(owner);
-        }
-
-        private static object Call(object owner, string name, params object[] args)
-        {
-            var method = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
-            return method.Invoke(owner, args);
-        }
-
         /// <summary>The main window, shown and loaded.</summary>
         private static RecorderMainForm ShowMainForm()
         {
@@ -69,27 +57,6 @@ namespace Zenvitor.ScreenRecorder.Tests
             Assert.True(TestEnv.Pump(() => form.Visible && form.IsHandleCreated, 10000));
             TestEnv.Pump(() => false, 300);
             return form;
-        }
-
-        /// <summary>Runs act on the first visible T that opens (modal dialogs run their own loop).</summary>
-        private static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            var watch = Stopwatch.StartNew();
-            timer.Tick += (a, b) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null || watch.ElapsedMilliseconds > 20000)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    if (form != null)
-                    {
-                        act(form);
-                    }
-                }
-            };
-            timer.Start();
         }
 
         private static void ClickControl(Form form, string name)

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Xunit.Abstractions;
@@ -46,6 +47,53 @@ namespace Zenvitor.ScreenRecorder.Tests
                 Thread.Sleep(20);
             }
             return true;
+        }
+
+        /// <summary>A field of the object or of one of its base types, public or not.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            var method = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            return method.Invoke(owner, args);
+        }
+
+        public static void Xdotool(string args)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+            {
+                p.WaitForExit();
+            }
+        }
+
+        /// <summary>Runs act on the first visible T that opens (a modal dialog runs its own loop).</summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            var watch = Stopwatch.StartNew();
+            timer.Tick += (a, b) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null || watch.ElapsedMilliseconds > 20000)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    if (form != null)
+                    {
+                        act(form);
+                    }
+                }
+            };
+            timer.Start();
         }
 
         /// <summary>Duration of a media file in seconds, from ffprobe.</summary>

@@ -100,13 +100,7 @@ namespace Zenvitor.ScreenRecorder.Interop
                         int dx, dy;
                         IntPtr child;
                         XTranslateCoordinates(display, client, w, 0, 0, out dx, out dy, out child);
-                        var xrects = rects.Select(r => new XRectangle
-                        {
-                            x = (short)(r.X + dx),
-                            y = (short)(r.Y + dy),
-                            width = (ushort)r.Width,
-                            height = (ushort)r.Height
-                        }).ToArray();
+                        var xrects = ToXRectangles(rects, dx, dy);
                         XShapeCombineRectangles(display, w, ShapeBounding, 0, 0, xrects, xrects.Length, ShapeSet, Unsorted);
                         XShapeCombineRectangles(display, w, ShapeInput, 0, 0, xrects, xrects.Length, ShapeSet, Unsorted);
                     }
@@ -156,13 +150,7 @@ namespace Zenvitor.ScreenRecorder.Interop
                         int dx, dy;
                         IntPtr child;
                         XTranslateCoordinates(display, client, w, 0, 0, out dx, out dy, out child);
-                        var xrects = extras.Select(r => new XRectangle
-                        {
-                            x = (short)(r.X + dx),
-                            y = (short)(r.Y + dy),
-                            width = (ushort)r.Width,
-                            height = (ushort)r.Height
-                        }).ToArray();
+                        var xrects = ToXRectangles(extras, dx, dy);
                         if (pixmap != IntPtr.Zero)
                         {
                             XShapeCombineMask(display, w, ShapeBounding, maskLocation.X + dx, maskLocation.Y + dy, pixmap, ShapeSet);
@@ -214,6 +202,18 @@ namespace Zenvitor.ScreenRecorder.Interop
         {
             var form = (Form)sender;
             applied.Remove(form.Handle);
+        }
+
+        /// <summary>Client rectangles as X rectangles of a window that is offset by dx, dy.</summary>
+        private static XRectangle[] ToXRectangles(IEnumerable<Rectangle> rects, int dx, int dy)
+        {
+            return rects.Select(r => new XRectangle
+            {
+                x = (short)(r.X + dx),
+                y = (short)(r.Y + dy),
+                width = (ushort)r.Width,
+                height = (ushort)r.Height
+            }).ToArray();
         }
 
         /// <summary>

@@ -47,15 +47,7 @@ namespace Zenvitor.ScreenRecorder.Recording
             toolbar.Show();
             toolbar.Visible = AppConfig.RecShowRecordingToolbar && !RunInBackground;
 
-            bool started = false;
-            try
-            {
-                started = Rec.Start(RecOptions);
-            }
-            catch (Exception ex)
-            {
-                log.Error("Engine failed to start.", ex);
-            }
+            bool started = TryStartEngine();
             if (!started)
             {
                 AbortBeforeStart();

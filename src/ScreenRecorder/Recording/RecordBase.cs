@@ -73,6 +73,22 @@ namespace Zenvitor.ScreenRecorder.Recording
         }
 
         /// <summary>
+        /// Starts the engine with RecOptions; false when it refuses or throws.
+        /// </summary>
+        protected bool TryStartEngine()
+        {
+            try
+            {
+                return Rec.Start(RecOptions);
+            }
+            catch (Exception ex)
+            {
+                log.Error("Engine failed to start.", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Fills the engine options from the settings and the chosen format.
         /// </summary>
         protected void FillOptions()

@@ -144,16 +144,7 @@ namespace Zenvitor.ScreenRecorder.Recording
             }
             engineStarted = true;
 
-            bool started = false;
-            try
-            {
-                started = Rec.Start(RecOptions);
-            }
-            catch (Exception ex)
-            {
-                log.Error("Engine failed to start.", ex);
-            }
-
+            bool started = TryStartEngine();
             if (!started)
             {
                 log.Error("Engine refused to start.");

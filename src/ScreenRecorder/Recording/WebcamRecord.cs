@@ -31,15 +31,7 @@ namespace Zenvitor.ScreenRecorder.Recording
                 return false;
             }
             FillOptions();
-            try
-            {
-                return Rec.Start(RecOptions);
-            }
-            catch (Exception ex)
-            {
-                log.Error("Engine failed to start.", ex);
-                return false;
-            }
+            return TryStartEngine();
         }
 
         public override void MinimizeToolbar(bool mini)
