@@ -200,7 +200,7 @@ namespace Zenvitor.ScreenRecorder
         public static void DisplayLimited()
         {
             if (_useAccount)
-                Passport.Instance.ShowLimitedWindow(true, null);
+                Passport.Instance.ShowLimitedWindow(!RegisterMgr.HideTrial, null);
         }
 
         public static bool DisplayPurchase()

@@ -15,6 +15,9 @@ namespace Zenvitor.ScreenRecorder
         /// <summary>Length of the trial; only the trial reminder shows it.</summary>
         public const int TrialDays = 7;
 
+        /// <summary>Longest recording of an unregistered copy, in seconds (the limits window names it).</summary>
+        public const int TrialRecordSeconds = 180;
+
         private static readonly ILog log = LogManager.GetLogger(typeof(RegisterMgr));
 
         public static bool OnlyLicenseCode

@@ -28,7 +28,8 @@ namespace Zenvitor.Utils.Record
         /// <summary>
         /// The options of one recording. Sizes and offsets are in screen pixels; StopForDuration is
         /// in seconds; VideoBitrate in kbps (0 = by Priority); VideoFramerate 0 means 24;
-        /// SystemLevel/MicrophoneLevel 0..100.
+        /// SystemLevel/MicrophoneLevel 0..100; Watermark (when set) is drawn in the bottom-right corner
+        /// of every video frame.
         /// </summary>
         public class Option
         {
@@ -60,6 +61,7 @@ namespace Zenvitor.Utils.Record
             public AudioDevice SystemDevice { get; set; }
             public AudioDevice MicrophoneDevice { get; set; }
             public bool PlaySoundTip { get; set; }
+            public Image Watermark { get; set; }
         }
 
         public static event StartEventHandler onStart = delegate { };

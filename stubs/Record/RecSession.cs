@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -26,6 +27,7 @@ namespace Zenvitor.Utils.Record
         private readonly object busy = new object();
         private readonly string ffmpeg;
         private readonly string segmentFolder;
+        private readonly string watermarkFile;
         private readonly List<string> segments = new List<string>();
         private readonly Stopwatch watch = new Stopwatch();
         private System.Threading.Timer timer;
@@ -43,6 +45,7 @@ namespace Zenvitor.Utils.Record
             Options = options;
             this.ffmpeg = ffmpeg;
             segmentFolder = Path.GetFullPath(options.OutputFile) + ".rec";
+            watermarkFile = Path.Combine(segmentFolder, "watermark.png");
         }
 
         public string Sid { get; private set; }
@@ -85,6 +88,10 @@ namespace Zenvitor.Utils.Record
             try
             {
                 Directory.CreateDirectory(segmentFolder);
+                if (Options.Watermark != null && !IsAudioOnly)
+                {
+                    Options.Watermark.Save(watermarkFile, ImageFormat.Png);
+                }
             }
             catch (Exception ex)
             {
@@ -484,15 +491,25 @@ namespace Zenvitor.Utils.Record
                 args.AddRange(new[] { "-analyzeduration", "0", "-probesize", "32", "-f", "lavfi", "-i", source.LavfiSource });
                 levels.Add(source.Type == enumAudioDeviceType.SystemPlayback ? o.SystemLevel : o.MicrophoneLevel);
             }
+            var graphs = new List<string>();
+            bool marked = video && o.Watermark != null;
+            if (marked)
+            {
+                args.AddRange(new[] { "-i", watermarkFile });
+                graphs.Add(string.Format("[0:v][{0}:v]overlay=W-w-8:H-h-8[vout]", input + levels.Count));
+            }
             if (levels.Count > 0)
             {
                 string graph = string.Join(";", levels.Select((level, i) => string.Format(CultureInfo.InvariantCulture, "[{0}:a]volume={1:0.##}[a{2}]", input + i, level / 100.0, i)));
-                graph += levels.Count == 1 ? ";[a0]anull[aout]" : ";[a0][a1]amix=inputs=2:duration=longest:normalize=0[aout]";
-                args.AddRange(new[] { "-filter_complex", graph });
+                graphs.Add(graph + (levels.Count == 1 ? ";[a0]anull[aout]" : ";[a0][a1]amix=inputs=2:duration=longest:normalize=0[aout]"));
+            }
+            if (graphs.Count > 0)
+            {
+                args.AddRange(new[] { "-filter_complex", string.Join(";", graphs) });
             }
             if (video)
             {
-                args.AddRange(new[] { "-map", "0:v", "-c:v", "libx264", "-preset", "ultrafast", "-crf", "18", "-pix_fmt", "yuv420p" });
+                args.AddRange(new[] { "-map", marked ? "[vout]" : "0:v", "-c:v", "libx264", "-preset", "ultrafast", "-crf", "18", "-pix_fmt", "yuv420p" });
             }
             if (levels.Count > 0)
             {

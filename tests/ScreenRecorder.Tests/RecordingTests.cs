@@ -289,6 +289,47 @@ namespace Zenvitor.ScreenRecorder.Tests
         }
 
         [Fact]
+        public void UnregisteredRecordingsAreLimitedInLengthAndCarryTheWatermark()
+        {
+            Assert.False(RegisterMgr.IsRegistered);
+            AppConfig.RecAudioInput = enumAudioInput.SystemSound.ToString();
+            var audio = RecordFactory.CreateRecord(enumRecType.Audio);
+            audio.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("", "MP3");
+            Assert.True(RecordProcessor.StartRecording(audio));
+            // The "3 minutes" of the limits window.
+            Assert.Equal(enumRecStopType.StopAfterSomeTime, audio.RecOptions.StopType);
+            Assert.Equal(180, audio.RecOptions.StopForDuration);
+            Wait(1000);
+            StopAndWait();
+            completed = null;
+
+            // A shorter stop set by the caller is kept; the frames carry the watermark in the bottom-right corner.
+            AppConfig.RecAudioInput = enumAudioInput.None.ToString();
+            var record = RecordFactory.CreateRecord(enumRecType.Region);
+            record.FileFormat = "MP4";
+            record.RecOptions.RecordRect = new Rectangle(700, 560, 200, 120);
+            record.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
+            record.RecOptions.StopType = enumRecStopType.StopAfterSomeTime;
+            record.RecOptions.StopForDuration = 2;
+            Assert.True(RecordProcessor.StartRecording(record));
+            Assert.Equal(2, record.RecOptions.StopForDuration);
+            Assert.True(TestEnv.Pump(() => completed != null, 30000), "the recording did not stop by itself");
+
+            string frame = Path.Combine(outDir, "last.png");
+            using (var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -sseof -0.5 -i \"" + completed.FileName + "\" -frames:v 1 \"" + frame + "\"") { UseShellExecute = false }))
+            {
+                p.WaitForExit();
+            }
+            var mark = (Bitmap)ResMgr.Table.WatermarkNew;
+            Color expected = mark.GetPixel(mark.Width / 2, mark.Height / 2);
+            using (var bmp = new Bitmap(frame))
+            {
+                Color c = bmp.GetPixel(bmp.Width - 8 - mark.Width / 2, bmp.Height - 8 - mark.Height / 2);
+                Assert.True(Math.Abs(c.R - expected.R) + Math.Abs(c.G - expected.G) + Math.Abs(c.B - expected.B) < 40, "no watermark: " + c);
+            }
+        }
+
+        [Fact]
         public void WebcamRecordingHasTheChosenResolution()
         {
             var camera = RecordEnv.WebCamDevices.First();

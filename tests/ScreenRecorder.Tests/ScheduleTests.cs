@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.Utils.CommUtilities;
@@ -45,33 +46,69 @@ namespace Zenvitor.ScreenRecorder.Tests
             return task;
         }
 
-        private static string RunToEnd(ScheduledTask task)
+        /// <summary>A private static member of the processor: its run step below the licence gate, its tick, its timer.</summary>
+        private static object Processor(string name, params object[] args)
+        {
+            const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+            var method = typeof(ScheduleTaskProcessor).GetMethod(name, flags);
+            return method != null ? method.Invoke(null, args) : typeof(ScheduleTaskProcessor).GetField(name, flags).GetValue(null);
+        }
+
+        /// <summary>
+        /// Runs the task from the processor's run step; with the timer held, the test ticks it once
+        /// while recording and once more only after the file is finished.
+        /// </summary>
+        private static string RunToEnd(ScheduledTask task, bool holdTimer = false)
         {
             string output = null;
             Rec.CompletedEventHandler completed = (sid, info) => output = Rec.Options.OutputFile;
             Rec.onCompleted += completed;
+            var timer = (Timer)Processor("timer");
             try
             {
                 Assert.True(ScheduleTaskProcessor.AddTask(task));
-                Assert.True(TestEnv.Pump(() => task.Status == ScheduledTask.TaskStatus.Running, 15000), "task did not start");
+                timer.Enabled = !holdTimer;
+                Processor("StartRun", task);
+                Assert.Equal(ScheduledTask.TaskStatus.Running, task.Status);
+                if (holdTimer)
+                {
+                    Assert.True(TestEnv.Pump(() => RecordProcessor.IsRecording, 10000), "task did not record");
+                    Processor("Tick");
+                    Assert.True(TestEnv.Pump(() => output != null, 60000), "no file was made");
+                    Processor("Tick");
+                }
                 Assert.True(TestEnv.Pump(() => task.Status == ScheduledTask.TaskStatus.Stopped && output != null, 60000), "task did not stop");
                 return output;
             }
             finally
             {
+                timer.Enabled = true;
                 Rec.onCompleted -= completed;
             }
         }
 
         [Fact]
-        public void DueFullScreenTaskRecordsForItsDurationAndOnlyLogsTheShutdown()
+        public void DueTaskIsNotStartedWhileUnregistered()
+        {
+            Assert.False(RegisterMgr.IsRegistered);
+            var task = NewTask("Unregistered task", ScheduledTask.TaskAction.FullScreen, DateTime.Now.AddSeconds(1), 3);
+            Assert.True(ScheduleTaskProcessor.AddTask(task));
+
+            Assert.True(TestEnv.Pump(() => task.Status != ScheduledTask.TaskStatus.Waiting, 5000));
+            Assert.Equal(ScheduledTask.TaskStatus.Stopped, task.Status);
+            Assert.False(RecordProcessor.IsRecording);
+        }
+
+        [Fact]
+        public void FullScreenTaskRecordsForItsDurationAndRequestsTheShutdownAfterItsOwnFile()
         {
             string marker = Path.Combine(Path.GetTempPath(), "zenvitor-shutdown-requested.txt");
             File.Delete(marker);
-            var task = NewTask("Full screen task", ScheduledTask.TaskAction.FullScreen, DateTime.Now.AddSeconds(2), 3);
+            var task = NewTask("Full screen task", ScheduledTask.TaskAction.FullScreen, DateTime.Now.AddHours(1), 3);
             task.Shutdown = true;
 
-            string file = RunToEnd(task);
+            // The file is finished before the processor's next tick sees the stop.
+            string file = RunToEnd(task, true);
 
             Assert.InRange(TestEnv.Duration(file), 1.5, 4.5);
             Assert.True(TestEnv.Pump(() => File.Exists(marker), 5000));
@@ -79,16 +116,20 @@ namespace Zenvitor.ScreenRecorder.Tests
         }
 
         [Fact]
-        public void AudioOnlyTaskRecordsAnAudioFile()
+        public void AudioOnlyTaskRecordsAnAudioFileAndBringsTheMainWindowBack()
         {
             AppConfig.RecAudioInput = enumAudioInput.SystemSound.ToString();
             AppConfig.RecAudioFileFormat = "MP3";
-            var task = NewTask("Audio task", ScheduledTask.TaskAction.OnlyAudio, DateTime.Now.AddSeconds(1), 2);
+            var main = RecorderMainForm.Instance;
+            RecorderMainForm.ShowForm();
+            Assert.True(TestEnv.Pump(() => main.Visible, 10000));
+            var task = NewTask("Audio task", ScheduledTask.TaskAction.OnlyAudio, DateTime.Now.AddHours(1), 2);
 
             string file = RunToEnd(task);
 
             Assert.Equal(".mp3", Path.GetExtension(file).ToLowerInvariant());
             Assert.InRange(TestEnv.Duration(file), 1.0, 3.5);
+            Assert.True(TestEnv.Pump(() => main.Visible, 5000), "the main window stayed hidden");
         }
 
         [Fact]

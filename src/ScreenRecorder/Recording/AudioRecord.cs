@@ -38,8 +38,8 @@ namespace Zenvitor.ScreenRecorder.Recording
                 FileFormat = RecOptions.AudioFormat;
             }
             FillOptions();
-            // The main window was hidden for the recording; it comes back when it ends.
-            ResotoreInterface = !RunInBackground;
+            // The main window was hidden for the recording (and by PreRecording for a scheduled run); it comes back when it ends.
+            ResotoreInterface |= !RunInBackground;
 
             toolbar = new AudioRecControlForm();
             // The form hides itself while loading, so it is shown first and then made visible as

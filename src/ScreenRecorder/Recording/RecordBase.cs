@@ -114,6 +114,17 @@ namespace Zenvitor.ScreenRecorder.Recording
             RecOptions.SystemDevice = RecordEnv.UsingSystemSoundDevice;
             RecOptions.MicrophoneDevice = RecordEnv.UsingMicrophoneDevice;
             RecOptions.PlaySoundTip = AppConfig.RecBeepOnStartStop;
+
+            // The limits of an unregistered copy: a shorter stop the user set is kept.
+            if (!RegisterMgr.IsRegistered)
+            {
+                if (RecOptions.StopType != enumRecStopType.StopAfterSomeTime || RecOptions.StopForDuration > RegisterMgr.TrialRecordSeconds)
+                {
+                    RecOptions.StopType = enumRecStopType.StopAfterSomeTime;
+                    RecOptions.StopForDuration = RegisterMgr.TrialRecordSeconds;
+                }
+                RecOptions.Watermark = ResMgr.Table.WatermarkNew;
+            }
         }
 
         /// <summary>

@@ -41,6 +41,11 @@ namespace Zenvitor.ScreenRecorder
         private static readonly Timer timer = new Timer { Interval = 1000 };
         private static ScheduledTask runningTask;
         private static volatile bool lastStopTimed;
+        private static volatile string lastStoppedSid;
+        private static readonly object completion = new object();
+        private static string lastCompletedSid;
+        private static string shutdownSid;
+        private static ScheduledTask shutdownTask;
 
         public static event Action TaskStart = delegate { };
 
@@ -60,7 +65,12 @@ namespace Zenvitor.ScreenRecorder
         static ScheduleTaskProcessor()
         {
             Load();
-            Rec.onStopped += (sid, stopType, outputFile) => lastStopTimed = stopType == enumRecStopType.StopAfterSomeTime;
+            Rec.onStopped += (sid, stopType, outputFile) =>
+            {
+                lastStopTimed = stopType == enumRecStopType.StopAfterSomeTime;
+                lastStoppedSid = sid;
+            };
+            Rec.onCompleted += (sid, mediaInfo) => OnCompleted(sid);
             timer.Tick += (s, e) => Tick();
             timer.Start();
         }
@@ -161,7 +171,13 @@ namespace Zenvitor.ScreenRecorder
                 var due = tasks.FirstOrDefault(t => t.Status == ScheduledTask.TaskStatus.Waiting && now >= states[t].NextRun);
                 if (due != null)
                 {
-                    if (RecordProcessor.IsRecording)
+                    // The licence gate of creating a task (ScheduleForm.btnCreate_Click) holds for saved tasks too.
+                    if (!RegisterMgr.IsRegistered && !App.IsVelreDexVersion)
+                    {
+                        log.InfoFormat("Task {0} skipped: scheduled tasks need a registered copy.", due.Name);
+                        Finish(due, false);
+                    }
+                    else if (RecordProcessor.IsRecording)
                     {
                         log.InfoFormat("Task {0} skipped: a recording is already running.", due.Name);
                         Finish(due, false);
@@ -180,6 +196,11 @@ namespace Zenvitor.ScreenRecorder
         private static void StartRun(ScheduledTask task)
         {
             var state = states[task];
+            // An open scheduler dialog ends its modal loop before the main window is hidden.
+            foreach (var form in Application.OpenForms.OfType<ScheduleForm>().ToList())
+            {
+                form.Close();
+            }
             AppConfig.RecFromScheduledTask = true;
             bool ok;
             try
@@ -228,7 +249,6 @@ namespace Zenvitor.ScreenRecorder
             {
                 bool fullScreen = task.Action == ScheduledTask.TaskAction.FullScreen;
                 record = RecordFactory.CreateRecord(fullScreen ? enumRecType.FullScreen : enumRecType.Region);
-                RecordProcessor.PreRecording(record);
                 record.FileFormat = AppConfig.OutputVideoFileFormat;
                 if (fullScreen)
                 {
@@ -242,6 +262,7 @@ namespace Zenvitor.ScreenRecorder
                 }
                 record.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName(task.Name);
             }
+            RecordProcessor.PreRecording(record);
             record.RecOptions.StopType = enumRecStopType.StopAfterSomeTime;
             record.RecOptions.StopForDuration = task.Duration;
             record.RunInBackground = true;
@@ -322,15 +343,34 @@ namespace Zenvitor.ScreenRecorder
             Save();
             if (timed && task.Shutdown)
             {
-                // The shutdown waits until the file is finished.
-                Rec.CompletedEventHandler done = null;
-                done = (sid, mediaInfo) =>
+                // The shutdown waits until the file of the task's own recording is finished.
+                lock (completion)
                 {
-                    Rec.onCompleted -= done;
-                    ShutdownAction(task);
-                };
-                Rec.onCompleted += done;
+                    if (lastCompletedSid != lastStoppedSid)
+                    {
+                        shutdownSid = lastStoppedSid;
+                        shutdownTask = task;
+                        return;
+                    }
+                }
+                ShutdownAction(task);
             }
+        }
+
+        private static void OnCompleted(string sid)
+        {
+            ScheduledTask task;
+            lock (completion)
+            {
+                lastCompletedSid = sid;
+                task = sid == shutdownSid ? shutdownTask : null;
+                if (task == null)
+                {
+                    return;
+                }
+                shutdownSid = null;
+            }
+            ShutdownAction(task);
         }
 
         private static DateTime NextOccurrence(ScheduledTask task, DateTime now)
