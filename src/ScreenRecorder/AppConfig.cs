@@ -353,7 +353,7 @@ namespace Zenvitor.ScreenRecorder
 
         public static string OutputAutoSaveDir
         {
-            get { return Get(nameof(OutputAutoSaveDir), FileDirectoryProcessor.DefaultOutputDirectory); }
+            get { return Get(nameof(OutputAutoSaveDir), (string)null) ?? FileDirectoryProcessor.DefaultOutputDirectory; }
             set { Set(nameof(OutputAutoSaveDir), value ?? ""); }
         }
 

@@ -830,7 +830,7 @@ namespace Zenvitor.ScreenRecorder
 		}
 		protected Rectangle GetBuyButtonRect()
 		{
-			Rectangle rctBehind = GetAccountButtonRect();
+			Rectangle rctBehind = ShowAccountButton ? GetAccountButtonRect() : ShowMessageButton ? GetMessageButtonRect() : GetMoreButtonRect();
 			return new Rectangle(rctBehind.Left - topButtonSpacing * 2 - topButtonSize.Width, (HeaderHeight - topButtonSize.Height) / 2 + 1, topButtonSize.Width, topButtonSize.Height);
 		}
 		/// <summary>

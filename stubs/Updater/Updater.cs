@@ -23,11 +23,7 @@ namespace Zenvitor.CommUtilities.Native
             int cmp = Compare(out published);
             if (cmp > 0)
             {
-                var text = Lang.Get("UpdateNewVersion").Replace("[#Version#]", published);
-                if (StandinDialog.Show(null, Lang.Get("CommUpdates"), text, null, Lang.Get("ButtonYes"), Lang.Get("ButtonNo")) == DialogResult.OK)
-                {
-                    FileManager.OpenWebUrl(Urls.Download);
-                }
+                Offer(null, published);
             }
             else if (cmp == 0)
             {
@@ -39,7 +35,10 @@ namespace Zenvitor.CommUtilities.Native
             }
         }
 
-        /// <summary>The same question in the background; the answer is only logged.</summary>
+        /// <summary>
+        /// The same question in the background; a newer version is offered on the UI thread, owned
+        /// by the main window; otherwise the answer is only logged.
+        /// </summary>
         public static void CheckSilent()
         {
             var thread = new Thread(() =>
@@ -49,6 +48,7 @@ namespace Zenvitor.CommUtilities.Native
                 if (cmp > 0)
                 {
                     log.InfoFormat("Update: version {0} is available (running {1}).", published, App.Version);
+                    RecorderMainForm.Instance.SafeInvokeCallback(() => Offer(RecorderMainForm.Instance, published));
                 }
                 else if (cmp == 0)
                 {
@@ -57,6 +57,16 @@ namespace Zenvitor.CommUtilities.Native
             });
             thread.IsBackground = true;
             thread.Start();
+        }
+
+        /// <summary>Offers the newer version; Yes opens the download page.</summary>
+        private static void Offer(IWin32Window owner, string published)
+        {
+            var text = Lang.Get("UpdateNewVersion").Replace("[#Version#]", published);
+            if (StandinDialog.Show(owner, Lang.Get("CommUpdates"), text, null, Lang.Get("ButtonYes"), Lang.Get("ButtonNo")) == DialogResult.OK)
+            {
+                FileManager.OpenWebUrl(Urls.Download);
+            }
         }
 
         /// <summary>

@@ -351,6 +351,8 @@ namespace ScreenRecorder.Tests
         {
             Assert.Equal(5m, DecimalIntConverter.GetInstance().Convert(5));
             Assert.Equal(5, DecimalIntConverter.GetInstance().Convert(5m));
+            Assert.Equal(40000, DecimalIntConverter.GetInstance().Convert(40000m));
+            Assert.Equal(2.75f, DecimalFloatConverter.GetInstance().Convert(2.75m));
             Assert.Null(FloatIntConverter.GetInstance().Convert(null));
             Assert.Throws<ArgumentException>(() => FloatIntConverter.GetInstance().Convert("x"));
             Assert.Equal(25m, DecimalDoublePercentageConverter.GetInstance().Convert(0.25));

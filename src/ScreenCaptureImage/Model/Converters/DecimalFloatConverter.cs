@@ -19,7 +19,7 @@ namespace Zenvitor.ScreenCaptureImage.Model.Converters {
         }
 
         protected override float Convert(decimal o) {
-            return System.Convert.ToInt16(o);
+            return System.Convert.ToSingle(o);
         }
 
         /// <summary>

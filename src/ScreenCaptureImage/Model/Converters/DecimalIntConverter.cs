@@ -19,7 +19,7 @@ namespace Zenvitor.ScreenCaptureImage.Model.Converters {
         }
 
         protected override int Convert(decimal o) {
-            return System.Convert.ToInt16(o);
+            return System.Convert.ToInt32(o);
         }
 
         /// <summary>
