@@ -102,6 +102,24 @@ namespace ScreenRecorder.Tests
             return count;
         }
 
+        /// <summary>
+        /// A click with the text tool opens a modal text prompt: "Hello" is typed into it from
+        /// another thread.
+        /// </summary>
+        private static void PlaceText(Point at)
+        {
+            Thread typist = new Thread(() =>
+            {
+                Thread.Sleep(800);
+                Xdo("type --delay 30 Hello");
+                Xdo("key Return");
+            });
+            typist.Start();
+            Xdo(string.Format("mousemove {0} {1} click 1", at.X, at.Y));
+            Pump(1500);
+            typist.Join();
+        }
+
         private static Bitmap Export(CaptureSurface surf)
         {
             return (Bitmap)ScreenshotExport.GetImage(surf);
@@ -127,19 +145,7 @@ namespace ScreenRecorder.Tests
                 surf.DrawingMode = mode;
                 surf.DirectlyChangeField(Zenvitor.ScreenRecorder.Interop.FieldType.LINE_COLOR, Color.Blue);
                 if (mode == DrawingModes.Text)
-                {
-                    // The click opens a modal text prompt: type into it from another thread.
-                    Thread typist = new Thread(() =>
-                    {
-                        Thread.Sleep(800);
-                        Xdo("type --delay 30 Hello");
-                        Xdo("key Return");
-                    });
-                    typist.Start();
-                    Xdo("mousemove 150 150 click 1");
-                    Pump(1500);
-                    typist.Join();
-                }
+                    PlaceText(new Point(150, 150));
                 else
                 {
                     Drag(new Point(150, 150), new Point(300, 250));
@@ -187,7 +193,21 @@ namespace ScreenRecorder.Tests
 
                 Drag(new Point(150, 150), new Point(300, 250));
                 Pump(300);
+                using (Bitmap one = Export(surf))
+                {
+                    // Undo right after a text takes back the text, not the drawing before it.
+                    surf.DrawingMode = DrawingModes.Text;
+                    PlaceText(new Point(320, 280));
+                    Assert.Single(surf.Elements);
+                    surf.Undo();
+                    Assert.Empty(surf.Elements);
+                    using (Bitmap undone = Export(surf))
+                        Assert.Equal(0, CountDifferent(one, undone, all));
+                }
+                PlaceText(new Point(320, 280));
+                Assert.Single(surf.Elements);
                 surf.CleanImage();
+                Assert.Empty(surf.Elements);
                 using (Bitmap cleared = Export(surf))
                     Assert.Equal(0, CountDifferent(original, cleared, all));
                 form.Close();

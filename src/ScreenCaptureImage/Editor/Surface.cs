@@ -197,6 +197,8 @@ namespace Zenvitor.ScreenCaptureImage
                 return;
             elements.Add(element);
             element.Invalidate();
+            if (makeUndoable)
+                MakeUndoable(new AddElementMemento(this, element), false);
         }
 
         public void RemoveElement(IDrawableContainer element, bool makeUndoable)
@@ -418,6 +420,26 @@ namespace Zenvitor.ScreenCaptureImage
                 undoStack.Clear();
             }
             base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>
+    /// Undo step for an added element: takes it off again.
+    /// </summary>
+    public class AddElementMemento : IMemento
+    {
+        private readonly Surface surface;
+        private readonly IDrawableContainer element;
+
+        public AddElementMemento(Surface surface, IDrawableContainer element)
+        {
+            this.surface = surface;
+            this.element = element;
+        }
+
+        public void Restore()
+        {
+            surface.RemoveElement(element, false);
         }
     }
 }

@@ -153,6 +153,8 @@ namespace Zenvitor.ScreenCaptureImage
                 Padding = new Padding(1);
                 textBox.Font = font;
                 textBox.ForeColor = color;
+                // A light colour is typed on a dark box, so that it can be read (white on white is not).
+                textBox.BackColor = color.R * 0.299 + color.G * 0.587 + color.B * 0.114 > 128 ? Color.Black : Color.White;
                 textBox.BorderStyle = BorderStyle.None;
                 textBox.Dock = DockStyle.Fill;
                 Controls.Add(textBox);

@@ -143,8 +143,10 @@ namespace Zenvitor.ScreenRecorder.Drawing
             if (newImage != null)
             {
                 // Undo is recorded before the whole image is reset to a fresh copy of the
-                // original.
-                this.MakeUndoable(new SurfaceWholeImageChangeMemento(this), false);
+                // original and the elements (the texts) are taken off; it puts both back.
+                this.DeselectAllElements();
+                this.MakeUndoable(new SurfaceWholeImageChangeMemento(this, new DrawableContainerList(this.elements)), false);
+                this.elements.Clear();
                 this.WholeImage = newImage;
                 this.modified = true;
             }
@@ -759,6 +761,11 @@ namespace Zenvitor.ScreenRecorder.Drawing
                 // finished and then removed from the element list. Elements with DrawOnClick stay
                 // editable.
                 this.FlattenElement(this.drawingElement);
+            }
+            else
+            {
+                // A text placed with a click stays an element; its undo step takes it off again.
+                this.MakeUndoable(new AddElementMemento(this, this.drawingElement), false);
             }
         }
 

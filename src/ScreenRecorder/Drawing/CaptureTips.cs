@@ -14,7 +14,9 @@ namespace Zenvitor.ScreenRecorder.Drawing
         private Font textFont = Fonts.FixedFont13;
         private Brush textBrush = new SolidBrush(Color.White);
         private Brush backgroundBrush = new SolidBrush(Color.FromArgb(255, 24, 104, 143));
-        private StringFormat textFormat = StringFormat.GenericTypographic;
+        // A copy: the generic format is shared and Mono's text boxes draw with it; centred, it put
+        // their typed text out of sight.
+        private StringFormat textFormat = new StringFormat(StringFormat.GenericTypographic);
 
         private string text = CommUtilities.Lang.Get("CommCaptureImageTips", false, false);
 
