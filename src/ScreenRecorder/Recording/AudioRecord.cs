@@ -38,7 +38,8 @@ namespace Zenvitor.ScreenRecorder.Recording
                 FileFormat = RecOptions.AudioFormat;
             }
             FillOptions();
-            // The main window was hidden for the recording (and by PreRecording for a scheduled run); it comes back when it ends.
+            // The main window was hidden for the recording (for a scheduled run, by PreRecording);
+            // it comes back when it ends.
             ResotoreInterface |= !RunInBackground;
 
             toolbar = new AudioRecControlForm();
