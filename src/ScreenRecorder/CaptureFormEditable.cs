@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Zenvitor.ScreenCaptureImage;
 using Zenvitor.ScreenRecorder.Drawing;
+using Zenvitor.ScreenRecorder.Interop;
 using Zenvitor.WinAPI;
 
 namespace Zenvitor.ScreenRecorder
@@ -48,6 +49,12 @@ namespace Zenvitor.ScreenRecorder
         }
 
         protected CaptureSurface Surf { get; private set; }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            X11Shape.TakeFocus(this);
+        }
 
         /// <summary>
         /// Mono gives a form with ShowIcon false a dialog frame (WS_EX_DLGMODALFRAME), which takes

@@ -32,6 +32,8 @@ namespace Zenvitor.ScreenRecorder
         private static IntPtr display = IntPtr.Zero;
         private static System.Windows.Forms.Timer poller = null;
         private static List<Grab> grabs = new List<Grab>();
+        // A hotkey pressed whose action waits for its modifier keys to be released.
+        private static Grab pending = null;
 
         // Error handling is process-wide in Xlib: while grabbing, our handler takes the errors of
         // our own connection and hands every other one to the handler it replaced.
@@ -118,6 +120,7 @@ namespace Zenvitor.ScreenRecorder
                     display = IntPtr.Zero;
                 }
                 grabs.Clear();
+                pending = null;
             }
         }
 
@@ -246,15 +249,11 @@ namespace Zenvitor.ScreenRecorder
                         if (g.KeyCode == (int)key.keycode && g.Modifiers == mods)
                         {
                             log.InfoFormat("Hotkeys: '{0}' pressed", g.Text);
-                            try
-                            {
-                                g.Handler();
-                            }
-                            catch (Exception ex)
-                            {
-                                log.Error("Hotkeys: action failed", ex);
-                            }
-                            return;
+                            // The press grabbed the keyboard: let it go, so the key releases reach
+                            // the focused window, and act once the modifiers are up (below), or the
+                            // program's windows would take the next keys as still modified.
+                            XUngrabKeyboard(d, IntPtr.Zero);
+                            pending = g;
                         }
                     }
                 }
@@ -262,6 +261,24 @@ namespace Zenvitor.ScreenRecorder
             finally
             {
                 Marshal.FreeHGlobal(ev);
+            }
+
+            IntPtr window;
+            int x, y;
+            uint state;
+            if (pending != null && XQueryPointer(d, XDefaultRootWindow(d), out window, out window, out x, out y, out x, out y, out state)
+                && (state & pending.Modifiers) == 0)
+            {
+                var g = pending;
+                pending = null;
+                try
+                {
+                    g.Handler();
+                }
+                catch (Exception ex)
+                {
+                    log.Error("Hotkeys: action failed", ex);
+                }
             }
         }
 
@@ -367,6 +384,11 @@ namespace Zenvitor.ScreenRecorder
         private static extern int XPending(IntPtr display);
         [DllImport("libX11")]
         private static extern int XNextEvent(IntPtr display, IntPtr ev);
+        [DllImport("libX11")]
+        private static extern int XUngrabKeyboard(IntPtr display, IntPtr time);
+        [DllImport("libX11")]
+        private static extern bool XQueryPointer(IntPtr display, IntPtr window, out IntPtr root, out IntPtr child,
+            out int rootX, out int rootY, out int winX, out int winY, out uint mask);
         [DllImport("libX11")]
         private static extern IntPtr XSetErrorHandler(XErrorHandler handler);
         [DllImport("libX11", EntryPoint = "XSetErrorHandler")]

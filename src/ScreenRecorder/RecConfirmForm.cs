@@ -1,5 +1,6 @@
 using Zenvitor.CommUtilities;
 using Zenvitor.ScreenRecorder.Controls;
+using Zenvitor.ScreenRecorder.Interop;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -39,6 +40,12 @@ namespace Zenvitor.ScreenRecorder
             this.btnCancel.UpdateWidth();
             this.btnOK.UpdateWidth();
             btnOK.Left = btnCancel.Left - btnOK.Width - 6;
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            X11Shape.TakeFocus(this);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.ScreenRecorder.Recording.Edit;
@@ -179,6 +180,73 @@ namespace Zenvitor.ScreenRecorder.Tests
             // The new file is in the list, ready, and the main window is back.
             Assert.True(TestEnv.Pump(() => RecordAVFileMgr.GetFile(mi.FileName) != null && RecordAVFileMgr.GetFile(mi.FileName).CanOperate, 5000));
             Assert.True(TestEnv.Pump(() => main.Visible, 5000));
+        }
+
+        [Fact]
+        public void RightButtonCancelOfTheRegionLeavesTheMainWindowTakingClicks()
+        {
+            var main = ShowMainForm();
+            bool clicked = false;
+            var selector = new System.Windows.Forms.Timer { Interval = 100 };
+            selector.Tick += (s, e) =>
+            {
+                if (!clicked && Application.OpenForms.OfType<Form>().Any(f => f.Visible && f.GetType().Name == "RegionSelectForm"))
+                {
+                    clicked = true;
+                    Xdotool("mousemove 500 400 click 3");
+                }
+            };
+            selector.Start();
+            try
+            {
+                Field<ToolStripMenuItem>(main, "tsmiRecordRegion").PerformClick();
+            }
+            finally
+            {
+                selector.Dispose();
+            }
+            Assert.True(clicked);
+            Assert.False(RecordProcessor.IsRecording);
+            Assert.True(TestEnv.Pump(() => main.Visible, 5000));
+
+            // A left click on the header's Tools button opens its menu.
+            var rect = (Rectangle)Call(main, "GetToolsButtonRect");
+            var center = main.PointToScreen(new Point(rect.Left + rect.Width / 2, rect.Top + rect.Height / 2));
+            Xdotool(string.Format("mousemove {0} {1} click 1", center.X, center.Y));
+            var toolsMenu = Field<ContextMenuStrip>(main, "toolsMenu");
+            Assert.True(TestEnv.Pump(() => toolsMenu.Visible, 3000), "the main window did not take the left click");
+            toolsMenu.Close();
+        }
+
+        [Fact]
+        public void RegionSelectionTakesTheKeyboardFocus()
+        {
+            var main = ShowMainForm();
+            // No window has the keyboard focus, as a program that quits may leave it.
+            SetXFocus(IntPtr.Zero);
+            bool sent = false, escaped = true;
+            var watch = new Stopwatch();
+            var keys = new System.Windows.Forms.Timer { Interval = 100 };
+            keys.Tick += (s, e) =>
+            {
+                var selection = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "RegionSelectForm");
+                if (selection == null) return;
+                if (!watch.IsRunning) watch.Start();
+                else if (!sent && watch.ElapsedMilliseconds > 500) { sent = true; Xdotool("key Escape"); }
+                else if (watch.ElapsedMilliseconds > 3500) { escaped = false; selection.Close(); }
+            };
+            keys.Start();
+            try
+            {
+                Field<ToolStripMenuItem>(main, "tsmiRecordRegion").PerformClick();
+            }
+            finally
+            {
+                keys.Dispose();
+                SetXFocus((IntPtr)1 /* PointerRoot */);
+            }
+            Assert.True(escaped, "Esc did not reach the region selection");
+            Assert.False(RecordProcessor.IsRecording);
         }
 
         [Fact]
@@ -379,5 +447,16 @@ namespace Zenvitor.ScreenRecorder.Tests
             }
             Assert.True(best > 100, "no frame shows the drawing (" + best + " red samples)");
         }
+
+        private static void SetXFocus(IntPtr window)
+        {
+            IntPtr d = XOpenDisplay(IntPtr.Zero);
+            XSetInputFocus(d, window, 0, IntPtr.Zero);
+            XCloseDisplay(d);
+        }
+
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11")] private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
     }
 }

@@ -135,6 +135,28 @@ namespace Zenvitor.ScreenRecorder.Tests
         }
 
         [Fact]
+        public void Hotkey_ActsOnlyOnceItsModifierIsReleased()
+        {
+            var main = RecorderMainForm.Instance;
+            RecorderMainForm.ShowForm();
+            Assert.True(TestEnv.Pump(() => main.Visible && main.IsHandleCreated, 10000));
+            Assert.False(main.UpdateHotkeys());
+            try
+            {
+                // Acting while Ctrl is down would leave the program's windows taking Esc as Ctrl+Esc.
+                Xdotool("keydown ctrl key F9");
+                TestEnv.Pump(() => false, 500);
+                Assert.True(main.Visible, "the hotkey acted while Ctrl was held");
+            }
+            finally
+            {
+                Xdotool("keyup ctrl");
+            }
+            Assert.True(TestEnv.Pump(() => !main.Visible, 5000), "the hotkey did not act after Ctrl was released");
+            RecorderMainForm.ShowForm();
+        }
+
+        [Fact]
         public void CombinationHeldByAnotherProgram_IsRefused()
         {
             IntPtr d = XOpenDisplay(IntPtr.Zero);

@@ -15,7 +15,8 @@ namespace Zenvitor.ScreenRecorder.Interop
     /// Shape extension (libXext) cuts the window itself: outside the given rectangles the screen
     /// below shows live and takes the clicks. Bounding and input shapes are both set, on every X
     /// window from the form's client window up to the child of the root window (Mono's frame
-    /// window, or a window manager's frame). On Windows this does nothing.
+    /// window, or a window manager's frame). It also gives a window the X keyboard focus, which
+    /// Mono never sets. On Windows this does nothing.
     /// Call it on the UI thread: it uses Mono's own X display connection.
     /// </summary>
     static class X11Shape
@@ -53,6 +54,9 @@ namespace Zenvitor.ScreenRecorder.Interop
 
         [DllImport("libX11.so.6")]
         private static extern int XFreePixmap(IntPtr display, IntPtr pixmap);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr w, int revertTo, IntPtr time);
 
         [DllImport("libXext.so.6")]
         private static extern void XShapeCombineMask(IntPtr display, IntPtr w, int kind, int xOff, int yOff, IntPtr pixmap, int op);
@@ -196,6 +200,23 @@ namespace Zenvitor.ScreenRecorder.Interop
                 XFlush(display);
             }
             applied.Remove(client);
+        }
+
+        /// <summary>
+        /// Gives the shown form the keyboard focus, wherever the pointer is or another program left
+        /// the focus; when the form goes, the focus follows the pointer again.
+        /// </summary>
+        public static void TakeFocus(Form form)
+        {
+            if (form == null || form.IsDisposed || !IsSupported)
+            {
+                return;
+            }
+            lock (xlibLock)
+            {
+                XSetInputFocus(display, form.Handle, 1 /* RevertToPointerRoot */, IntPtr.Zero);
+                XFlush(display);
+            }
         }
 
         private static void OnHandleDestroyed(object sender, EventArgs e)

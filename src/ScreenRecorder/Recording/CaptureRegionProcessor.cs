@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.ScreenRecorder.Drawing;
+using Zenvitor.ScreenRecorder.Interop;
 
 namespace Zenvitor.ScreenRecorder
 {
@@ -83,6 +84,7 @@ namespace Zenvitor.ScreenRecorder
             {
                 base.OnShown(e);
                 Activate();
+                X11Shape.TakeFocus(this);
                 current = PointToClient(Cursor.Position);
             }
 
@@ -98,11 +100,6 @@ namespace Zenvitor.ScreenRecorder
             protected override void OnMouseDown(MouseEventArgs e)
             {
                 base.OnMouseDown(e);
-                if (e.Button == MouseButtons.Right)
-                {
-                    Finish(Rectangle.Empty);
-                    return;
-                }
                 if (e.Button == MouseButtons.Left)
                 {
                     dragging = true;
@@ -121,6 +118,12 @@ namespace Zenvitor.ScreenRecorder
             protected override void OnMouseUp(MouseEventArgs e)
             {
                 base.OnMouseUp(e);
+                if (e.Button == MouseButtons.Right)
+                {
+                    // On the release, so the button is not left down for the window below.
+                    Finish(Rectangle.Empty);
+                    return;
+                }
                 if (!dragging || e.Button != MouseButtons.Left)
                 {
                     return;
