@@ -327,7 +327,7 @@ namespace Zenvitor.ScreenRecorder
 
         private void UpdateLayout()
         {
-            this.lblTime.Font = Fonts.Font20;
+            this.lblTime.Font = Fonts.TimeFont20;
 
             foreach (Controls.ImageButton btn in new Controls.ImageButton[]
             {

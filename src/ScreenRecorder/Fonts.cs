@@ -5,7 +5,9 @@ namespace Zenvitor.ScreenRecorder
     /// <summary>
     /// The program's fonts, one shared instance each (do not dispose them). FontN is the sans
     /// serif family at N pixels on a 96-dpi display (N * 0.75 points, so it grows with the DPI);
-    /// FixedFont13 is 13 pixels at any DPI.
+    /// FixedFont13 is 13 pixels at any DPI. TimeFontN is Nimbus Sans Narrow (Debian's
+    /// fonts-urw-base35) at N pixels, narrow enough for the elapsed time in the recording
+    /// toolbars' time labels at their designer widths.
     /// </summary>
     public class Fonts
     {
@@ -34,6 +36,8 @@ namespace Zenvitor.ScreenRecorder
         public static readonly Font Font20 = Make(20);
         public static readonly Font Font22Bold = Make(22, FontStyle.Bold);
         public static readonly Font Font32 = Make(32);
+        public static readonly Font TimeFont17 = new Font("Nimbus Sans Narrow", 17 * 0.75f, FontStyle.Regular, GraphicsUnit.Point);
+        public static readonly Font TimeFont20 = new Font("Nimbus Sans Narrow", 20 * 0.75f, FontStyle.Regular, GraphicsUnit.Point);
     }
 }
 

@@ -31,6 +31,7 @@ namespace Zenvitor.ScreenRecorder
         private Point mouseDownPos = Point.Empty;
         private Rectangle mouseDownRecRegion = Rectangle.Empty;
         private bool mouseIsDown = false;
+        private int toolbarCenter = 0;
 
         /// <summary>
         /// 是否显示动态标线
@@ -52,6 +53,12 @@ namespace Zenvitor.ScreenRecorder
         /// <remarks>如果录制区域是固定大小的，则无需自动显示工具栏</remarks>
         /// </summary>
         public bool AutoShowToolbar { get; set; }
+
+        /// <summary>
+        /// The toolbar keeps the place it got when shown while the region moves (the area around
+        /// the mouse follows the pointer, and the toolbar must stay where it can be clicked).
+        /// </summary>
+        public bool KeepToolbarPlace { get; set; }
 
         /// <summary>
         /// 录制窗体设置
@@ -399,7 +406,10 @@ namespace Zenvitor.ScreenRecorder
                 // (-1920, 0) with region at (2000, 100) gives an edit region starting at (80,
                 // 100).
                 toolBar.EditRegion = new Rectangle(Left + RecRegion.Left, Top + recRegion.Top, RecRegion.Width, RecRegion.Height);
-                ReLocateToolbar(toolBar.Visible);
+                if (!KeepToolbarPlace)
+                {
+                    ReLocateToolbar(toolBar.Visible);
+                }
             }
 
             if (movingGripper != null)
@@ -508,12 +518,14 @@ namespace Zenvitor.ScreenRecorder
         }
 
         /// <summary>
-        /// This runs when the toolbar width changes. It re-centres the toolbar on the region and
-        /// clamps it to the primary screen width only, with no vertical change.
+        /// This runs when the toolbar width changes. It re-centres the toolbar on the centre that
+        /// ReLocateToolbar last gave it (the region's; with KeepToolbarPlace the region's when the
+        /// toolbar was placed) and clamps it to the primary screen width only, with no vertical
+        /// change.
         /// </summary>
         private void ReLocationToolbar()
         {
-            int toolbarLeft = RecRegion.Left + RecRegion.Width / 2 - toolBar.Width / 2;
+            int toolbarLeft = toolbarCenter - toolBar.Width / 2;
             toolBar.Left = toolbarLeft + Left;
             if (toolBar.Left < 0)
             {
@@ -550,7 +562,8 @@ namespace Zenvitor.ScreenRecorder
 
             // Horizontal centring uses client coordinates; Left and Top are added when the toolbar
             // location is set because the toolbar is a top-level form.
-            int toolbarLeft = RecRegion.Left + RecRegion.Width / 2 - toolBar.Width / 2;
+            toolbarCenter = RecRegion.Left + RecRegion.Width / 2;
+            int toolbarLeft = toolbarCenter - toolBar.Width / 2;
 
             int top = RecRegion.Bottom + 12;
             if (top + toolBar.Height + Top <= screenWorkArea.Bottom)

@@ -661,6 +661,8 @@ namespace Zenvitor.ScreenRecorder
                 // is never started.
                 if (info != null && info.Size != Size.Empty)
                 {
+                    // An item with its own drop-down does not close the menu when clicked.
+                    tsbtnStartRecord.HideDropDown();
                     RecordAroundMouse(info.Size);
                 }
             }

@@ -1092,7 +1092,7 @@ namespace Zenvitor.ScreenRecorder
         {
             this.SuspendLayout();
 
-            this.lblTime.Font = Fonts.Font17;
+            this.lblTime.Font = Fonts.TimeFont17;
 
             this.pnlLine1.Width = this.pnlEdit.Width;
 

@@ -215,6 +215,33 @@ namespace Zenvitor.ScreenRecorder.Tests
         }
 
         [Fact]
+        public void AroundTheMouseToolbarStaysWhileTheAreaMoves()
+        {
+            Xdotool("mousemove 640 400");
+            var record = RecordFactory.CreateRecord(enumRecType.AroundMouse);
+            record.FileFormat = "MP4";
+            record.RecOptions.RecordRect = new Rectangle(0, 0, 320, 240);
+            record.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
+            Assert.True(RecordProcessor.StartRecording(record));
+            WaitRecording();
+            var toolbar = Application.OpenForms.OfType<VideoRecControlForm>().Single(f => f.Visible);
+            var frame = Application.OpenForms.OfType<RecBackgroundForm>().Single();
+            Point placed = toolbar.Location;
+
+            // The pointer heads for the toolbar: the area follows it, the toolbar stays.
+            Xdotool(string.Format("mousemove {0} {1}", placed.X + 20, placed.Y + 10));
+            Assert.True(TestEnv.Pump(() => frame.RecRegion.Location == new Point(placed.X + 20 - 160, placed.Y + 10 - 120), 3000));
+            Wait(300);
+            Assert.Equal(placed, toolbar.Location);
+            // Pause lays the toolbar out again; it stays there too.
+            RecordProcessor.PauseRecording();
+            Assert.True(TestEnv.Pump(() => Rec.Status == enumRecStatus.Paused, 5000));
+            Wait(300);
+            Assert.Equal(placed, toolbar.Location);
+            StopAndWait();
+        }
+
+        [Fact]
         public void RepeatLastRecordUsesTheSavedRegion()
         {
             var main = ShowMainForm();

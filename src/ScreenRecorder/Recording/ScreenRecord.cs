@@ -103,6 +103,7 @@ namespace Zenvitor.ScreenRecorder.Recording
             bg.ShowCountdown = AppConfig.RecShowCountdown && !RunInBackground;
             bg.CountDownCenterScreen = type == enumRecType.FullScreen;
             bg.PreferredScreen = Screen.FromRectangle(rect);
+            bg.KeepToolbarPlace = type == enumRecType.AroundMouse;
             bg.SetRecRegion(rect);
 
             bg.CountdownFinished += (s, e) => StartEngine();

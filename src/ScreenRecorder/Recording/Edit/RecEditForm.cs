@@ -266,6 +266,7 @@ namespace Zenvitor.ScreenRecorder.Recording.Edit
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            UpdateGrab();
             if (drawing == null)
             {
                 return;
@@ -300,6 +301,7 @@ namespace Zenvitor.ScreenRecorder.Recording.Edit
                 AddElement(done);
             }
             Render();
+            UpdateGrab();
         }
 
         protected override void OnPaint(PaintEventArgs e)
