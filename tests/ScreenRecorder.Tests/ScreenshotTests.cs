@@ -226,6 +226,9 @@ namespace ScreenRecorder.Tests
                 Pump(400);
                 Assert.True(menu.Visible);
                 menu.Close();
+                // Mono ends a menu's hold on the keyboard in its message loop, which the pumping of
+                // this test skips; left, it would take the keys of the next tests' dialogs.
+                typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 form.Close();
             }
         }
