@@ -27,6 +27,9 @@ namespace Zenvitor.ScreenRecorder
         [STAThread]
         static void Main(string[] args)
         {
+            // Mono's X input method crashed in XFilterEvent once windows take the X keyboard focus
+            // (X11Shape.TakeFocus); keys are read without it.
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
             ReadSwitches(args);
             ConfigureLog();
             log.InfoFormat("{0} {1} starts ({2}).", App.Name, App.Version, string.Join(" ", args));
