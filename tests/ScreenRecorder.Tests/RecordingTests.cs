@@ -78,6 +78,34 @@ namespace Zenvitor.ScreenRecorder.Tests
             return form;
         }
 
+        /// <summary>
+        /// Opens the region selection from the Record menu; while it is shown, act runs on it every
+        /// 100 ms until it returns true.
+        /// </summary>
+        private static void SelectRegion(RecorderMainForm main, Func<Form, bool> act)
+        {
+            bool done = false;
+            var selector = new System.Windows.Forms.Timer { Interval = 100 };
+            selector.Tick += (s, e) =>
+            {
+                var selection = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "RegionSelectForm");
+                if (!done && selection != null)
+                {
+                    done = act(selection);
+                }
+            };
+            selector.Start();
+            try
+            {
+                Field<ToolStripMenuItem>(main, "tsmiRecordRegion").PerformClick();
+            }
+            finally
+            {
+                selector.Stop();
+                selector.Dispose();
+            }
+        }
+
         /// <summary>Lets the UI run for the given time.</summary>
         private static void Wait(int ms)
         {
@@ -127,25 +155,12 @@ namespace Zenvitor.ScreenRecorder.Tests
             var main = ShowMainForm();
             // The selection window: drag a 320x200 rectangle from (100,120).
             bool dragged = false;
-            var selector = new System.Windows.Forms.Timer { Interval = 100 };
-            selector.Tick += (s, e) =>
+            SelectRegion(main, selection =>
             {
-                if (!dragged && Application.OpenForms.OfType<Form>().Any(f => f.Visible && f.GetType().Name == "RegionSelectForm"))
-                {
-                    dragged = true;
-                    Process.Start("xdotool", "mousemove 100 120 sleep 0.2 mousedown 1 sleep 0.1 mousemove 250 200 sleep 0.1 mousemove 420 320 sleep 0.2 mouseup 1");
-                }
-            };
-            selector.Start();
-            try
-            {
-                Field<ToolStripMenuItem>(main, "tsmiRecordRegion").PerformClick();
-            }
-            finally
-            {
-                selector.Stop();
-                selector.Dispose();
-            }
+                dragged = true;
+                Process.Start("xdotool", "mousemove 100 120 sleep 0.2 mousedown 1 sleep 0.1 mousemove 250 200 sleep 0.1 mousemove 420 320 sleep 0.2 mouseup 1");
+                return true;
+            });
             Assert.True(dragged);
             WaitRecording();
             Assert.Equal(new Rectangle(100, 120, 320, 200), Rec.Options.RecordRect);
@@ -187,24 +202,12 @@ namespace Zenvitor.ScreenRecorder.Tests
         {
             var main = ShowMainForm();
             bool clicked = false;
-            var selector = new System.Windows.Forms.Timer { Interval = 100 };
-            selector.Tick += (s, e) =>
+            SelectRegion(main, selection =>
             {
-                if (!clicked && Application.OpenForms.OfType<Form>().Any(f => f.Visible && f.GetType().Name == "RegionSelectForm"))
-                {
-                    clicked = true;
-                    Xdotool("mousemove 500 400 click 3");
-                }
-            };
-            selector.Start();
-            try
-            {
-                Field<ToolStripMenuItem>(main, "tsmiRecordRegion").PerformClick();
-            }
-            finally
-            {
-                selector.Dispose();
-            }
+                clicked = true;
+                Xdotool("mousemove 500 400 click 3");
+                return true;
+            });
             Assert.True(clicked);
             Assert.False(RecordProcessor.IsRecording);
             Assert.True(TestEnv.Pump(() => main.Visible, 5000));
@@ -226,23 +229,18 @@ namespace Zenvitor.ScreenRecorder.Tests
             SetXFocus(IntPtr.Zero);
             bool sent = false, escaped = true;
             var watch = new Stopwatch();
-            var keys = new System.Windows.Forms.Timer { Interval = 100 };
-            keys.Tick += (s, e) =>
-            {
-                var selection = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "RegionSelectForm");
-                if (selection == null) return;
-                if (!watch.IsRunning) watch.Start();
-                else if (!sent && watch.ElapsedMilliseconds > 500) { sent = true; Xdotool("key Escape"); }
-                else if (watch.ElapsedMilliseconds > 3500) { escaped = false; selection.Close(); }
-            };
-            keys.Start();
             try
             {
-                Field<ToolStripMenuItem>(main, "tsmiRecordRegion").PerformClick();
+                SelectRegion(main, selection =>
+                {
+                    if (!watch.IsRunning) watch.Start();
+                    else if (!sent && watch.ElapsedMilliseconds > 500) { sent = true; Xdotool("key Escape"); }
+                    else if (watch.ElapsedMilliseconds > 3500) { escaped = false; selection.Close(); }
+                    return false;
+                });
             }
             finally
             {
-                keys.Dispose();
                 SetXFocus((IntPtr)1 /* PointerRoot */);
             }
             Assert.True(escaped, "Esc did not reach the region selection");
