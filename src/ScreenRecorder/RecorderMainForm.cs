@@ -980,6 +980,15 @@ namespace Zenvitor.ScreenRecorder
             this.SafeInvokeCallback(invoker);
         }
 
+        /// <summary>
+        /// A record dropped before its engine started gives the Record button back, as a failed
+        /// start does.
+        /// </summary>
+        internal void OnRecordDropped()
+        {
+            tsbtnStartRecord.Enabled = true;
+        }
+
         private void OnRecRecording(string sessionID, long millisecond, long dataSize)
         {
             this.SafeInvokeCallback(() => { UpdateStatus(millisecond); });

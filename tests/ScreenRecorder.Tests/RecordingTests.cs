@@ -352,6 +352,25 @@ namespace Zenvitor.ScreenRecorder.Tests
         }
 
         [Fact]
+        public void StartStoppedDuringTheCountdownGivesTheRecordButtonBack()
+        {
+            var main = ShowMainForm();
+            AppConfig.RecShowCountdown = true;
+            var record = RecordFactory.CreateRecord(enumRecType.Region);
+            record.FileFormat = "MP4";
+            record.RecOptions.RecordRect = new Rectangle(0, 0, 200, 100);
+            record.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
+            Assert.True((bool)Call(main, "DoRecord", record));
+            Assert.True(TestEnv.Pump(() => Application.OpenForms.OfType<RecBackgroundForm>().Any(f => f.Visible), 3000));
+
+            // The Start/Stop hotkey during the countdown drops the record.
+            RecorderMainForm.StartOrStopRecord();
+            Assert.True(TestEnv.Pump(() => !RecordProcessor.IsRecording && !Application.OpenForms.OfType<RecBackgroundForm>().Any(), 3000));
+            Assert.True(TestEnv.Pump(() => Field<ToolStripItem>(main, "tsbtnStartRecord").Enabled, 3000));
+            Assert.Equal(enumRecStatus.Stopped, Rec.Status);
+        }
+
+        [Fact]
         public void AudioOnlyRecordingAndMuting()
         {
             AppConfig.RecAudioInput = enumAudioInput.SystemSound.ToString();

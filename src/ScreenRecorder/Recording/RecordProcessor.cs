@@ -274,6 +274,12 @@ namespace Zenvitor.ScreenRecorder
                 rb.AbortBeforeStart();
             }
             EndRecord(record);
+            // No Rec callback follows a record dropped before its engine started.
+            var main = MainForm;
+            if (main != null)
+            {
+                main.SafeInvokeCallback(main.OnRecordDropped);
+            }
         }
 
         private static void OnRecStart(string sessionID)
