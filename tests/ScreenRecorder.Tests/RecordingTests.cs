@@ -106,6 +106,16 @@ namespace Zenvitor.ScreenRecorder.Tests
             }
         }
 
+        /// <summary>An MP4 record of the given type and rectangle, into the default output file.</summary>
+        private static IRecord Mp4Record(enumRecType type, Rectangle rect, string outputFile = null)
+        {
+            var record = RecordFactory.CreateRecord(type);
+            record.FileFormat = "MP4";
+            record.RecOptions.RecordRect = rect;
+            record.RecOptions.OutputFile = outputFile ?? RecordProcessor.GetDefaultOutputFileName("");
+            return record;
+        }
+
         /// <summary>Lets the UI run for the given time.</summary>
         private static void Wait(int ms)
         {
@@ -284,10 +294,7 @@ namespace Zenvitor.ScreenRecorder.Tests
         public void AroundTheMouseToolbarStaysWhileTheAreaMoves()
         {
             Xdotool("mousemove 640 400");
-            var record = RecordFactory.CreateRecord(enumRecType.AroundMouse);
-            record.FileFormat = "MP4";
-            record.RecOptions.RecordRect = new Rectangle(0, 0, 320, 240);
-            record.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
+            var record = Mp4Record(enumRecType.AroundMouse, new Rectangle(0, 0, 320, 240));
             Assert.True(RecordProcessor.StartRecording(record));
             WaitRecording();
             var toolbar = Application.OpenForms.OfType<VideoRecControlForm>().Single(f => f.Visible);
@@ -333,10 +340,7 @@ namespace Zenvitor.ScreenRecorder.Tests
             try
             {
                 // The output folder cannot be made, so the engine refuses to start.
-                var record = RecordFactory.CreateRecord(enumRecType.Region);
-                record.FileFormat = "MP4";
-                record.RecOptions.RecordRect = new Rectangle(0, 0, 200, 100);
-                record.RecOptions.OutputFile = "/proc/no-such-folder/out.mp4";
+                var record = Mp4Record(enumRecType.Region, new Rectangle(0, 0, 200, 100), "/proc/no-such-folder/out.mp4");
                 Assert.False((bool)Call(main, "DoRecord", record));
 
                 Assert.True(TestEnv.Pump(() => error != null, 5000));
@@ -356,10 +360,7 @@ namespace Zenvitor.ScreenRecorder.Tests
         {
             var main = ShowMainForm();
             AppConfig.RecShowCountdown = true;
-            var record = RecordFactory.CreateRecord(enumRecType.Region);
-            record.FileFormat = "MP4";
-            record.RecOptions.RecordRect = new Rectangle(0, 0, 200, 100);
-            record.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
+            var record = Mp4Record(enumRecType.Region, new Rectangle(0, 0, 200, 100));
             Assert.True((bool)Call(main, "DoRecord", record));
             Assert.True(TestEnv.Pump(() => Application.OpenForms.OfType<RecBackgroundForm>().Any(f => f.Visible), 3000));
 
@@ -417,10 +418,7 @@ namespace Zenvitor.ScreenRecorder.Tests
 
             // A shorter stop set by the caller is kept; the frames carry the watermark in the bottom-right corner.
             AppConfig.RecAudioInput = enumAudioInput.None.ToString();
-            var record = RecordFactory.CreateRecord(enumRecType.Region);
-            record.FileFormat = "MP4";
-            record.RecOptions.RecordRect = new Rectangle(700, 560, 200, 120);
-            record.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
+            var record = Mp4Record(enumRecType.Region, new Rectangle(700, 560, 200, 120));
             record.RecOptions.StopType = enumRecStopType.StopAfterSomeTime;
             record.RecOptions.StopForDuration = 2;
             Assert.True(RecordProcessor.StartRecording(record));
@@ -464,10 +462,7 @@ namespace Zenvitor.ScreenRecorder.Tests
         [Fact]
         public void DrawingOnTheScreenIsRecordedAndUndone()
         {
-            var record = RecordFactory.CreateRecord(enumRecType.Region);
-            record.FileFormat = "MP4";
-            record.RecOptions.RecordRect = new Rectangle(100, 100, 400, 300);
-            record.RecOptions.OutputFile = RecordProcessor.GetDefaultOutputFileName("");
+            var record = Mp4Record(enumRecType.Region, new Rectangle(100, 100, 400, 300));
             Assert.True(RecordProcessor.StartRecording(record));
             WaitRecording();
 
