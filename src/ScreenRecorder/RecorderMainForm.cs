@@ -982,11 +982,15 @@ namespace Zenvitor.ScreenRecorder
 
         /// <summary>
         /// A record dropped before its engine started gives the Record button back, as a failed
-        /// start does.
+        /// start does, and answers an open hotkey reminder with Cancel.
         /// </summary>
         internal void OnRecordDropped()
         {
             tsbtnStartRecord.Enabled = true;
+            foreach (var reminder in Application.OpenForms.OfType<RecConfirmForm>().ToArray())
+            {
+                reminder.DialogResult = DialogResult.Cancel;
+            }
         }
 
         private void OnRecRecording(string sessionID, long millisecond, long dataSize)

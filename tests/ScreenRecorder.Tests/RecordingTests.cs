@@ -372,6 +372,28 @@ namespace Zenvitor.ScreenRecorder.Tests
         }
 
         [Fact]
+        public void StartStoppedWhileTheHotkeyReminderAsksClosesItAndStartsNothing()
+        {
+            var main = ShowMainForm();
+            AppConfig.RecShowHotkeyReminder = true;
+            var answer = DialogResult.None;
+            TestEnv.WhenShown<RecConfirmForm>(f =>
+            {
+                RecorderMainForm.StartOrStopRecord();
+                answer = f.DialogResult;
+                // OK afterwards, as a user who answers the reminder late: the dropped record stays dropped.
+                f.DialogResult = DialogResult.OK;
+            });
+            Assert.False((bool)Call(main, "DoRecord", Mp4Record(enumRecType.Region, new Rectangle(0, 0, 200, 100))));
+
+            Assert.Equal(DialogResult.Cancel, answer);
+            Assert.False(Application.OpenForms.OfType<RecConfirmForm>().Any());
+            Assert.False(RecordProcessor.IsRecording);
+            Assert.Equal(enumRecStatus.Stopped, Rec.Status);
+            Assert.True(Field<ToolStripItem>(main, "tsbtnStartRecord").Enabled);
+        }
+
+        [Fact]
         public void AudioOnlyRecordingAndMuting()
         {
             AppConfig.RecAudioInput = enumAudioInput.SystemSound.ToString();

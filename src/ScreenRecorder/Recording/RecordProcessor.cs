@@ -82,7 +82,8 @@ namespace Zenvitor.ScreenRecorder
 
             var args = new RecStartingEventArgs();
             StartingRec?.Invoke(null, args);
-            if (args.Cancel)
+            // A record dropped while the handlers ran (Start/Stop during the reminder) never starts.
+            if (args.Cancel || curRecord != record)
             {
                 log.Info("Recording start cancelled.");
                 EndRecord(record);
