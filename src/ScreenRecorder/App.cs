@@ -105,7 +105,7 @@ namespace Zenvitor.ScreenRecorder
                 }
                 else if (IsVideoPowerVersion)
                 {
-                    return "242";
+                    return "243";
                 }
                 else
                 {

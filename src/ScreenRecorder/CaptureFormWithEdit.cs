@@ -386,7 +386,7 @@ namespace Zenvitor.ScreenRecorder
             {
                 if (saveImage.Export(Surf))
                 {
-                    DialogResult = DialogResult.Cancel;
+                    DialogResult = DialogResult.OK;
                 }
             }
         }

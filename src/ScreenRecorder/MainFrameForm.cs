@@ -460,6 +460,14 @@ namespace Zenvitor.ScreenRecorder
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				disableMask.Dispose();
+				statusStrFmt.Dispose();
+				statusNormalBrush.Dispose();
+				taskStatusHighlightBrush.Dispose();
+				taskStatusNormalBrush.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		#endregion
@@ -846,7 +854,7 @@ namespace Zenvitor.ScreenRecorder
 				return new Rectangle(toolsRectangle.Right + textSpace, 0,
 				textShareWidth, HeaderHeight);
 			}
-			return new Rectangle(toolsRectLeft, 0, textToolsWidth, HeaderHeight);
+			return new Rectangle(toolsRectLeft, 0, textShareWidth, HeaderHeight);
 		}
 		protected Rectangle GetToolsButtonRect()
 		{
@@ -866,7 +874,7 @@ namespace Zenvitor.ScreenRecorder
 			int toolsRectRight = shareRect.Right;
 
 			int delt = DpiProcessor.GetScaledValue(4);
-			Rectangle btnRect = ShowBuyButton ? GetBuyButtonRect() : Account.UseAccount ? GetAccountButtonRect() : GetMoreButtonRect();
+			Rectangle btnRect = ShowBuyButton ? GetBuyButtonRect() : ShowAccountButton ? GetAccountButtonRect() : ShowMessageButton ? GetMessageButtonRect() : GetMoreButtonRect();
 			// The title fills the space between the Share text and the leftmost shown right-hand
 			// button, with a 4-pixel scaled margin on each side.
 			return Rectangle.FromLTRB(toolsRectRight + delt, 1, btnRect.Left - delt, HeaderHeight - 1);

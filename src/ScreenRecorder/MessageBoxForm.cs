@@ -32,10 +32,12 @@ namespace Zenvitor.ScreenRecorder
             if (buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.OK
                 || buttons == MessageBoxButtons.YesNo)
             {
-                MessageBoxForm form = new MessageBoxForm(text, caption, buttons, icon);
-                // Centres on the owner only when one is given.
-                form.StartPosition = (owner != null ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen);
-                return form.ShowDialog(owner);
+                using (MessageBoxForm form = new MessageBoxForm(text, caption, buttons, icon))
+                {
+                    // Centres on the owner only when one is given.
+                    form.StartPosition = (owner != null ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen);
+                    return form.ShowDialog(owner);
+                }
             }
             else
                 return MessageBox.Show(owner, text, caption, buttons, icon);
@@ -46,8 +48,10 @@ namespace Zenvitor.ScreenRecorder
             if (buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.OK
                 || buttons == MessageBoxButtons.YesNo)
             {
-                MessageBoxForm form = new MessageBoxForm(text, caption, buttons, icon);
-                return form.ShowDialog();
+                using (MessageBoxForm form = new MessageBoxForm(text, caption, buttons, icon))
+                {
+                    return form.ShowDialog();
+                }
             }
             else
                 return MessageBox.Show(text, caption, buttons, icon);
@@ -58,20 +62,22 @@ namespace Zenvitor.ScreenRecorder
             if (buttons == MessageBoxButtons.OKCancel || buttons == MessageBoxButtons.OK
                 || buttons == MessageBoxButtons.YesNo)
             {
-                MessageBoxForm form = new MessageBoxForm(text, caption, buttons, icon);
-                form.StartPosition = (owner != null ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen);
-                form.ShowDontShowAgain = showNotShowAgain;
-                DialogResult ret = form.ShowDialog(owner);
-                // Read after ShowDialog returns. Closing a modal form does not dispose it, so the
-                // property is still readable.
-                notShowAgainRet = form.DontShowAgainResult;
-                return ret;
+                using (MessageBoxForm form = new MessageBoxForm(text, caption, buttons, icon))
+                {
+                    form.StartPosition = (owner != null ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen);
+                    form.ShowDontShowAgain = showNotShowAgain;
+                    DialogResult ret = form.ShowDialog(owner);
+                    // Read after ShowDialog returns. Closing a modal form does not dispose it, so the
+                    // property is still readable until the using block ends.
+                    notShowAgainRet = form.DontShowAgainResult;
+                    return ret;
+                }
             }
             else
             {
                 // The system dialog has no checkbox, so the result is always false.
                 notShowAgainRet = false;
-                return MessageBox.Show(text, caption, buttons, icon);
+                return MessageBox.Show(owner, text, caption, buttons, icon);
             }
         }
 

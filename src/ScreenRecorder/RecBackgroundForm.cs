@@ -520,20 +520,21 @@ namespace Zenvitor.ScreenRecorder
         /// <summary>
         /// This runs when the toolbar width changes. It re-centres the toolbar on the centre that
         /// ReLocateToolbar last gave it (the region's; with KeepToolbarPlace the region's when the
-        /// toolbar was placed) and clamps it to the primary screen width only, with no vertical
-        /// change.
+        /// toolbar was placed) and clamps it to the width of the screen that holds the region, with
+        /// no vertical change.
         /// </summary>
         private void ReLocationToolbar()
         {
             int toolbarLeft = toolbarCenter - toolBar.Width / 2;
             toolBar.Left = toolbarLeft + Left;
-            if (toolBar.Left < 0)
+            Rectangle screen = Screen.FromRectangle(RectangleToScreen(RecRegion)).Bounds;
+            if (toolBar.Left < screen.Left)
             {
-                toolBar.Left = 0;
+                toolBar.Left = screen.Left;
             }
-            if (toolBar.Left + toolBar.Width > Screen.PrimaryScreen.Bounds.Width)
+            if (toolBar.Left + toolBar.Width > screen.Right)
             {
-                toolBar.Left = Screen.PrimaryScreen.Bounds.Width - toolBar.Width;
+                toolBar.Left = screen.Right - toolBar.Width;
             }
          }
 
@@ -690,8 +691,8 @@ namespace Zenvitor.ScreenRecorder
                 Rectangle calculated = movingGripper.CalculateNewRegion(gripperStartBounds);
                 calculated.Offset(-this.Location.X, -this.Location.Y);
                 RecRegion = calculated;
-                // 通知录制引擎更改录制区域
-                Rec.MoveRegionLocation(calculated.X, calculated.Y);
+                // 通知录制引擎更改录制区域 (in screen coordinates, as MoveRecRegion does)
+                Rec.MoveRegionLocation(calculated.X + this.Location.X, calculated.Y + this.Location.Y);
 
                 this.Refresh();
             }

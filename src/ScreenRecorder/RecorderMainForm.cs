@@ -719,7 +719,10 @@ namespace Zenvitor.ScreenRecorder
             // The volume dialog opens only when an audio input is selected.
             if (RecordEnv.UsingAudioInput != enumAudioInput.None)
             {
-                new AudioSettingForm { StartPosition = FormStartPosition.CenterParent }.ShowDialog();
+                using (var form = new AudioSettingForm { StartPosition = FormStartPosition.CenterParent })
+                {
+                    form.ShowDialog();
+                }
             }
         }
 
@@ -930,10 +933,13 @@ namespace Zenvitor.ScreenRecorder
             Rec.onStart -= OnRecStart;
             Rec.onRecording -= OnRecRecording;
             Rec.onError -= OnRecError;
+            Rec.onPaused -= OnRecPaused;
+            Rec.onResume -= OnRecResumed;
             Rec.onStopping -= OnRecStopping;
             Rec.onStopped -= OnRecStopped;
             Rec.onProcessing -= OnRecProcessing;
             Rec.onCompleted -= OnRecCompleted;
+            RecordProcessor.StartingRec -= OnRecordProcessorStartingRec;
         }
 
         /// <summary>
@@ -1398,6 +1404,11 @@ namespace Zenvitor.ScreenRecorder
             this.notifyIconTimer.SynchronizingObject = this;
             this.notifyIconTimer.Elapsed += (a, b) =>
             {
+                // A tick queued before StopNotifyIconTimer is dropped, so the reset count stays.
+                if (a != this.notifyIconTimer)
+                {
+                    return;
+                }
                 this.notifyIconTimerTickCount++;
                 this.UpdateNotifyIcon();
             };
@@ -1798,6 +1809,7 @@ namespace Zenvitor.ScreenRecorder
                     var si = ResMgr.Table.MainMenuRecordNormal;
                     var sh = ResMgr.Table.MainMenuRecordHover;
                     var sd = ResMgr.Table.MainMenuRecordDown;
+                    tsbtnStartRecord.SetImages(si, sh, sd);
                     break;
                 }
                 case StartButtonStyle.Stop:
@@ -1805,6 +1817,7 @@ namespace Zenvitor.ScreenRecorder
                     var si = ResMgr.Table.Stop16;
                     var sh = ResMgr.Table.Stop16;
                     var sd = ResMgr.Table.Stop16;
+                    tsbtnStartRecord.SetImages(si, sh, sd);
                     break;
                 }
                 default:
@@ -1812,10 +1825,11 @@ namespace Zenvitor.ScreenRecorder
                     var si = ResMgr.Table.MainMenuRecordNormal;
                     var sh = ResMgr.Table.MainMenuRecordHover;
                     var sd = ResMgr.Table.MainMenuRecordDown;
+                    tsbtnStartRecord.SetImages(si, sh, sd);
                     break;
                 }
             }
-            tsbtnStartRecord.Text = LangEx.Get("RecordRecord");
+            tsbtnStartRecord.Text = LangEx.Get(style == StartButtonStyle.Stop ? "RecordStop" : "RecordRecord");
             this.currentStartButtonStyle = style;
         }
 

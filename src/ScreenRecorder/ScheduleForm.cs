@@ -52,11 +52,13 @@ namespace Zenvitor.ScreenRecorder
                     showingInstance.ShowDialog(owner);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                log4net.LogManager.GetLogger(typeof(ScheduleForm)).Error("The scheduler dialog failed.", ex);
             }
             finally
             {
+                showingInstance?.Dispose();
                 showingInstance = null;
             }
         }
@@ -920,6 +922,10 @@ namespace Zenvitor.ScreenRecorder
             if (lastChoosenScreen == null)
             {
                 lastChoosenScreen = Screen.PrimaryScreen;
+            }
+            foreach (Control old in pnlInnerScreens.Controls.OfType<Control>().ToArray())
+            {
+                old.Dispose();
             }
             pnlInnerScreens.Controls.Clear();
             for (int i = 1; i <= Screen.AllScreens.Length; i++)

@@ -20,12 +20,14 @@ namespace Zenvitor.ScreenRecorder
             }
             try
             {
-                SettingForm frm = new SettingForm();
-                frm.Owner = owner;
-                showingInstance = frm;
-                frm.CenterToOwner();
-                frm.defaultTab = selectTab;
-                frm.ShowDialog();
+                using (SettingForm frm = new SettingForm())
+                {
+                    frm.Owner = owner;
+                    showingInstance = frm;
+                    frm.CenterToOwner();
+                    frm.defaultTab = selectTab;
+                    frm.ShowDialog();
+                }
             }
             finally
             {

@@ -15,20 +15,22 @@ namespace Zenvitor.ScreenRecorder
         /// </summary>
         internal static bool Show(Form callerForm, string filePath, out ShowMoreVideoMeta meta)
         {
-            var form = new ShowMoreUploadForm
+            using (var form = new ShowMoreUploadForm
             {
                 FilePath = filePath,
                 Owner = callerForm
-            };
-            form.CenterToOwnerOrScreen();
-
-            if (form.ShowDialog() == DialogResult.OK)
+            })
             {
-                meta = form.Meta;
-                return true;
+                form.CenterToOwnerOrScreen();
+
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    meta = form.Meta;
+                    return true;
+                }
+                meta = null;
+                return false;
             }
-            meta = null;
-            return false;
         }
 
         public string FilePath { get; set; }
@@ -173,7 +175,8 @@ namespace Zenvitor.ScreenRecorder
 
             Meta.Title = txtTitle.Text;
             Meta.Desc = txtDesc.Text;
-            Meta.Category = categories[cboCategory.SelectedIndex];
+            // With no category to pick, the default one (none without an "Others" entry) is sent.
+            Meta.Category = cboCategory.SelectedIndex < 0 ? defaultCategoryInfo : categories[cboCategory.SelectedIndex];
 
             switch (cboPrivacy.SelectedIndex)
             {

@@ -183,7 +183,7 @@ namespace Zenvitor.ScreenRecorder
             base.OnLoad(e);
             OnLanguageChanged();
             UpdateEditCfgTriLocation(null);
-            tsbtnEditCfgThin.Checked = true;
+            tsbtnEditCfgThin.Checked = EditConfig.LineWidth == AppConfig.EditThinLineWidth;
             UpdateRecordingTime();
             InitVolume();
             InitEdit();
@@ -1098,7 +1098,7 @@ namespace Zenvitor.ScreenRecorder
 
             // Centres the edit marker under tsbtnEdit, converting from toolbar coordinates to edit
             // panel coordinates.
-            this.picEditOperTri.Left = this.pnlToolbar.Left - this.pnlEdit.Left + this.tsbtnEdit.Left + this.tsbtnEdit.Bounds.Left +
+            this.picEditOperTri.Left = this.pnlToolbar.Left - this.pnlEdit.Left + this.tsbtnEdit.Left +
                 this.tsbtnEdit.Size.Width / 2 - this.picEditOperTri.Width / 2;
 
             int left = DpiProcessor.GetScaledValue(7, ScaleXY.X);

@@ -70,11 +70,13 @@ namespace Zenvitor.ScreenRecorder
             // without a successful info save, VideoUrl is still null.
             if (Account.IsLogged)
             {
-                var vuf = new VideoUploadingForm(filePath);
-                vuf.Owner = owner;
+                using (var vuf = new VideoUploadingForm(filePath))
+                {
+                    vuf.Owner = owner;
 
-                vuf.ShowDialog();
-                return vuf.VideoUrl;
+                    vuf.ShowDialog();
+                    return vuf.VideoUrl;
+                }
             }
             else
             {
@@ -501,7 +503,8 @@ namespace Zenvitor.ScreenRecorder
             // Only 0 or 1 is produced here, so the UI can only choose password-protected or
             // unlisted. Public and private are never chosen from this form.
             privacyIndex = chkNeedPassword.Checked ? 0 : 1;
-            password = txtPassword.Text;
+            // A hidden box holds the prompt that PasswordLeave put there, not a password.
+            password = txtPassword.Visible ? txtPassword.Text : "";
 
             bool error = false;
 

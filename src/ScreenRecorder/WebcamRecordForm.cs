@@ -182,6 +182,10 @@ namespace Zenvitor.ScreenRecorder
             if (!e.Cancel)
             {
                 RecordProcessor.StopWebcamDevicePreview(SelectedWebCamDevice);
+                if (SelectedWebCamDevice != null)
+                {
+                    SelectedWebCamDevice.onDeviceReady -= OnWebcamDeviceReady;
+                }
                 UnBindRecEvents();
                 LangProcessor.LanguageChanged -= OnLanguageChanged;
             }

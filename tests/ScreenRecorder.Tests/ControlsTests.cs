@@ -248,6 +248,30 @@ namespace ScreenRecorder.Tests
             Assert.True(longWidth > shortWidth);
         }
 
+        [Fact]
+        public void CustomListBox_RowsTakeTheDisplayScale()
+        {
+            // A display at twice 96 dpi, as DpiProcessor reads it at start.
+            var scaleY = typeof(DpiProcessor).GetField("ScaleY");
+            object old = scaleY.GetValue(null);
+            scaleY.SetValue(null, 2f);
+            try
+            {
+                Assert.Equal(48, ControlsUi.Get(() =>
+                {
+                    using (var list = new CustomListBox())
+                    {
+                        list.Items.Add("MP4");
+                        return list.GetItemRectangle(0).Height;
+                    }
+                }));
+            }
+            finally
+            {
+                scaleY.SetValue(null, old);
+            }
+        }
+
         #region helpers
 
         private sealed class TestFrame : FrameForm
@@ -363,6 +387,7 @@ namespace ScreenRecorder.Tests
     {
         private static readonly Control marshal;
         private static readonly Thread thread;
+        private static volatile bool stopping;
 
         static ControlsUi()
         {
@@ -376,7 +401,13 @@ namespace ScreenRecorder.Tests
                 c = new Control();
                 c.CreateControl();
                 ready.Set();
-                Application.Run();
+                // A loop of its own: Mono's Application.ExitThread posts its quit to the window of
+                // the first UI thread, so Application.Run here would never end.
+                while (!stopping)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
@@ -387,7 +418,7 @@ namespace ScreenRecorder.Tests
 
         public static void Stop()
         {
-            marshal.Invoke((MethodInvoker)Application.ExitThread);
+            marshal.Invoke((MethodInvoker)(() => stopping = true));
             thread.Join(5000);
         }
 

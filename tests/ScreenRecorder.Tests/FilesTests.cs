@@ -227,6 +227,59 @@ namespace Zenvitor.ScreenRecorder.Tests
             Assert.Null(StoredCopy("SCREENRECORDER_SERVER_ROOT", name));
         }
 
+        /// <summary>A mouse move to a point of a cell, then a click there, as the grid passes them on.</summary>
+        private void ClickCell(int column, DataGridViewRow row, int x, int y)
+        {
+            foreach (string handler in new[] { "OnCellMouseMove", "OnCellMouseClick" })
+            {
+                var args = new DataGridViewCellMouseEventArgs(column, row.Index, x, y, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                typeof(DataGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { args });
+            }
+        }
+
+        [Fact]
+        public void ARowsIconsOpenTheirOwnPagesOnce()
+        {
+            // Pages open through xdg-open, which hands them to $BROWSER: a script that writes them down.
+            string opened = Path.Combine(dir, "opened.txt");
+            string script = Path.Combine(dir, "browser.sh");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> \"" + opened + "\"\n");
+            Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+            string oldBrowser = Environment.GetEnvironmentVariable("BROWSER");
+            Environment.SetEnvironmentVariable("BROWSER", script);
+            Func<string[]> pages = () =>
+            {
+                TestEnv.Pump(() => false, 1500);
+                return File.Exists(opened) ? File.ReadAllLines(opened) : new string[0];
+            };
+            try
+            {
+                // With FTP and show-more links but no YouTube one, the second icon is show-more's.
+                var row = NewRecording("links.mp4", 10);
+                row.RecFile.FtpUrl = Path.Combine(dir, "ftp", "links.mp4");
+                row.RecFile.ShowMoreUrl = "http://127.0.0.1:8765/showmore/links";
+                int side = DpiProcessor.GetScaledValue(16, ScaleXY.X), margin = DpiProcessor.GetScaledValue(8, ScaleXY.X);
+                Rectangle cell = list.GetCellDisplayRectangle(FileListView.ColumnStatus, row.Index, true);
+                ClickCell(FileListView.ColumnStatus, row, margin * 2 + side + side / 2, cell.Height / 2);
+                Assert.Equal(new[] { row.RecFile.ShowMoreUrl }, pages());
+
+                // A row given another file opens that file's cloud page once per click.
+                File.Delete(opened);
+                var other = NewRecording("other.mp4", 10).RecFile;
+                other.RecCloudUrl = "http://127.0.0.1:8765/reccloud/u/abcdefg";
+                row.RecFile = other;
+                cell = list.GetCellDisplayRectangle(FileListView.ColumnRecCloud, row.Index, true);
+                ClickCell(FileListView.ColumnRecCloud, row, DpiProcessor.GetScaledValue(11, ScaleXY.X), cell.Height / 2);
+                string[] manage = pages();
+                Assert.Single(manage);
+                Assert.Contains("uniqid=abcdefg", manage[0]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BROWSER", oldBrowser);
+            }
+        }
+
         [Fact]
         public void ARefusedUploadShowsTheErrorTip()
         {

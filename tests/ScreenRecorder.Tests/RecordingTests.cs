@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
+using Zenvitor.ScreenRecorder.Controls;
 using Zenvitor.ScreenRecorder.Recording.Edit;
 using Zenvitor.Utils.Record;
 using static Zenvitor.ScreenRecorder.Tests.TestEnv;
@@ -466,6 +467,19 @@ namespace Zenvitor.ScreenRecorder.Tests
         {
             var camera = RecordEnv.WebCamDevices.First();
             Assert.Same(camera, RecordEnv.WebCamDevices.First());
+
+            // The webcam window takes its ready handler off the shared camera when it closes.
+            ShowMainForm();
+            bool crossThreadChecks = Control.CheckForIllegalCrossThreadCalls;
+            WebcamRecordForm.ShowForm();
+            var form = WebcamRecordForm.Instance;
+            Assert.True(TestEnv.Pump(() => form.SelectedWebCamDevice == camera, 5000));
+            form.Close();
+            // The window turns the checks on for the process; the test host's finalizers need them off.
+            Control.CheckForIllegalCrossThreadCalls = crossThreadChecks;
+            Assert.True(form.IsDisposed);
+            var ready = (Delegate)typeof(WebCamDevice).GetField("onDeviceReady", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(camera);
+            Assert.DoesNotContain(ready.GetInvocationList(), d => d.Target == form);
             var small = camera.DeviceProperties.First(p => p.FrameSize == new Size(320, 240));
             camera.ChangeResolution(small.Index);
 
@@ -484,18 +498,22 @@ namespace Zenvitor.ScreenRecorder.Tests
         [Fact]
         public void DrawingOnTheScreenIsRecordedAndUndone()
         {
+            // The toolbar starts with the width chosen in an earlier recording.
+            EditConfig.LineWidth = AppConfig.EditThickLineWidth;
             var record = Mp4Record(enumRecType.Region, new Rectangle(100, 100, 400, 300));
             Assert.True(RecordProcessor.StartRecording(record));
             WaitRecording();
 
             var toolbar = Application.OpenForms.OfType<VideoRecControlForm>().Single();
+            Assert.Equal(AppConfig.EditThickLineWidth, EditConfig.LineWidth);
+            Assert.True(Field<ToolStripButtonEx>(toolbar, "tsbtnEditCfgThick").Checked);
+            Assert.False(Field<ToolStripButtonEx>(toolbar, "tsbtnEditCfgThin").Checked);
             Call(toolbar, "tsbtnEdit_Click", null, EventArgs.Empty);
             Assert.True(toolbar.Editing);
             var editForm = Field<RecEditForm>(toolbar, "editForm");
             Assert.True(TestEnv.Pump(() => editForm.Visible, 3000));
             Call(toolbar, "tsbtnEditRect_Click", null, EventArgs.Empty);
             Assert.Equal(EditMode.Rectangle, editForm.EditMode);
-            EditConfig.LineWidth = AppConfig.EditThickLineWidth;
             EditConfig.LineColor = Color.Red;
 
             Action<int, int, int, int> drag = (x1, y1, x2, y2) =>

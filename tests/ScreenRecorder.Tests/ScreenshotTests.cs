@@ -206,6 +206,16 @@ namespace ScreenRecorder.Tests
                 }
                 PlaceText(new Point(320, 280));
                 Assert.Single(surf.Elements);
+                // A text dragged straight across is put back by undo.
+                IDrawableContainer text = surf.Elements[0];
+                Point placed = new Point(text.Left, text.Top);
+                Xdo(string.Format("mousemove {0} {1} mousedown 1 mousemove {2} {1} mousemove {3} {1} mouseup 1",
+                    placed.X + 5, placed.Y + 5, placed.X + 30, placed.X + 60));
+                Pump(300);
+                Assert.Equal(placed.X + 55, text.Left);
+                surf.Undo();
+                Assert.Single(surf.Elements);
+                Assert.Equal(placed, new Point(text.Left, text.Top));
                 surf.CleanImage();
                 Assert.Empty(surf.Elements);
                 using (Bitmap cleared = Export(surf))

@@ -130,9 +130,10 @@ namespace Zenvitor.ScreenRecorder.Controls
                 while (textSize.Width > maxWidth)
                 {
                     size -= 1;
-                    // Fonts after the first shrink step are bold while the starting font is
-                    // regular.
-                    this.Font = new Font(this.Font.FontFamily.Name, size, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(134)));
+                    // The font made by the step before is released once it is replaced.
+                    Font oldFont = this.Font;
+                    this.Font = new Font(this.Font.FontFamily.Name, size, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+                    oldFont.Dispose();
                     textSize = g.MeasureString(this.Text, this.Font);
                 }
 
@@ -272,10 +273,12 @@ namespace Zenvitor.ScreenRecorder.Controls
 
         private void DrawBorders(Graphics graphics)
         {
-            Pen pen = new Pen(Color.FromArgb(170, 170, 170), 1.5f);
-            // The width and height are reduced by one so that the right and bottom edges fall
-            // inside the client area.
-            graphics.DrawRectangle(pen, new Rectangle(0, 0, Width - 1, Height - 1));
+            using (Pen pen = new Pen(Color.FromArgb(170, 170, 170), 1.5f))
+            {
+                // The width and height are reduced by one so that the right and bottom edges fall
+                // inside the client area.
+                graphics.DrawRectangle(pen, new Rectangle(0, 0, Width - 1, Height - 1));
+            }
         }
 
         private void DrawText(Graphics graphics)

@@ -37,6 +37,7 @@ namespace Zenvitor.ScreenRecorder.Controls
                     this.foreColor = value;
                     // The brush is rebuilt whenever the colour changes, so text drawn later uses
                     // the new colour.
+                    this.brush?.Dispose();
                     this.brush = new SolidBrush(this.ForeColor);
                 }
             }
@@ -228,6 +229,7 @@ namespace Zenvitor.ScreenRecorder.Controls
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) components.Dispose();
+            if (disposing) this.brush?.Dispose();
 
             base.Dispose(disposing);
         }

@@ -95,6 +95,7 @@ namespace Zenvitor.ScreenRecorder.Controls
 		{
 			base.OnMouseLeave(e);
 
+			curOnItemIndex = -1;
 			MouseIsOn = false;
 		}
 
@@ -206,7 +207,7 @@ namespace Zenvitor.ScreenRecorder.Controls
 		{
 			this.SuspendLayout();
 			this.DrawMode = DrawMode.OwnerDrawFixed;
-			this.ItemHeight = 24;
+			this.ItemHeight = DpiProcessor.GetScaledValue(24, ScaleXY.Y);
 			this.ResumeLayout(false);
 		}
 	}

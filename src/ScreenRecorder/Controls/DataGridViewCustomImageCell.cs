@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -28,6 +29,11 @@ namespace Zenvitor.ScreenRecorder.Controls
 
         protected DataGridViewEx DataGridViewEx => this.DataGridView as DataGridViewEx;
 
+        /// <summary>
+        /// The grid whose events the cell handles, so that they can be taken off when it leaves.
+        /// </summary>
+        private DataGridView eventsGrid;
+
         public DataGridViewCustomImageCell()
         {
 
@@ -56,19 +62,35 @@ namespace Zenvitor.ScreenRecorder.Controls
         {
             base.OnDataGridViewChanged();
 
+            // The handlers are taken off the grid the cell leaves and added to the one it joins.
+            if (this.eventsGrid != null)
+            {
+                this.eventsGrid.Scroll -= this.OnGridScroll;
+                this.eventsGrid.MouseMove -= this.OnGridMouseMove;
+                this.eventsGrid.MouseLeave -= this.OnGridMouseLeave;
+            }
+            this.eventsGrid = this.DataGridView;
             if (this.DataGridView != null)
             {
-                // These handlers are added each time the cell joins a grid and are never removed.
-                this.DataGridView.Scroll += (sender, e) =>
-                {
-                    this.Invalidate();
-                };
-                this.DataGridView.MouseMove += (sender, e) =>
-                {
-                    this.OnDataGridViewMouseMove(e.Location);
-                };
-                this.DataGridView.MouseLeave += (a, b) => this.MouseInRow = false;
+                this.DataGridView.Scroll += this.OnGridScroll;
+                this.DataGridView.MouseMove += this.OnGridMouseMove;
+                this.DataGridView.MouseLeave += this.OnGridMouseLeave;
             }
+        }
+
+        private void OnGridScroll(object sender, ScrollEventArgs e)
+        {
+            this.Invalidate();
+        }
+
+        private void OnGridMouseMove(object sender, MouseEventArgs e)
+        {
+            this.OnDataGridViewMouseMove(e.Location);
+        }
+
+        private void OnGridMouseLeave(object sender, EventArgs e)
+        {
+            this.MouseInRow = false;
         }
 
         protected virtual void OnMouseInRowChanged()

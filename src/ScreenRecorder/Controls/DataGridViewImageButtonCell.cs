@@ -192,10 +192,10 @@ namespace Zenvitor.ScreenRecorder.Controls
                 Rectangle imgBounds = GetButtonRectangle();
                 imgBounds.Offset(cellBounds.Location);
 
-                // Hover over the button wins over hover over the row; with neither, the normal
-                // image is used, and a null image draws nothing.
+                // Hover over the button wins over hover over the row or its selection; with none,
+                // the normal image is used, and a null image draws nothing.
                 Image image = MouseInButton ? ButtonImageHover
-                    : (MouseInRow ? ButtonImageOn : ButtonImageNormal);
+                    : (MouseInRow || OwningRow?.Selected == true ? ButtonImageOn : ButtonImageNormal);
 
                 if (image != null)
                     graphics.DrawImage(image, imgBounds);

@@ -34,7 +34,7 @@ namespace Zenvitor.ScreenRecorder.Controls
             {
                 // Only DataGridViewImageButtonCell or its derivatives can be properly used as a CellTemplate.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(DataGridViewImageButtonCell)))
+                    !typeof(DataGridViewImageButtonCell).IsAssignableFrom(value.GetType()))
                 {
                     // A plain Exception is thrown here, not the InvalidCastException or
                     // ArgumentException named in the doc comment.

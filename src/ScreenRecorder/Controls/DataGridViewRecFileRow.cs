@@ -57,8 +57,9 @@ namespace Zenvitor.ScreenRecorder.Controls
             {
                 ibtnCell.EnableButton = !recFile.IsAudio;
                 UpdateRecCloudCell(ibtnCell);
-                // This handler is added every time SetFileData runs, so each new file adds another
-                // subscription.
+                // SetFileData runs for every new file, so the handler is taken off before it is
+                // added and the row keeps one subscription.
+                ibtnCell.ImageButtonClick -= OnRecCloudImageButtonClick;
                 ibtnCell.ImageButtonClick += OnRecCloudImageButtonClick;
             }
             
@@ -67,6 +68,7 @@ namespace Zenvitor.ScreenRecorder.Controls
             // to exist.
             if (Cells[4] is DataGridViewStatusCell statusCell)
             {
+                statusCell.OperRightButtonClick -= OnStatusCellOperStopClick;
                 statusCell.OperRightButtonClick += OnStatusCellOperStopClick;
                 statusCell.YoutubeUrl = recFile.YoutubeUrl;
                 statusCell.FtpUrl = recFile.FtpUrl;

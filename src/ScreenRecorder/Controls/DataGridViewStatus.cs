@@ -144,9 +144,9 @@ namespace Zenvitor.ScreenRecorder.Controls
             }
             else if (GetLeftButton2Rect().Contains(e.Location))
             {
-              // Slot 2 is the FTP icon when YouTube is present, otherwise the show-more icon. If
-              // only one link exists, nothing is drawn here and the branch opens nothing.
-              if (!String.IsNullOrEmpty(FtpUrl))
+              // Slot 2 is the FTP icon when YouTube and FTP are present, otherwise the show-more
+              // icon. If only one link exists, nothing is drawn here and the branch opens nothing.
+              if (!String.IsNullOrEmpty(YoutubeUrl) && !String.IsNullOrEmpty(FtpUrl))
                {
                    OpenFtpUrl();
                }
@@ -199,15 +199,25 @@ namespace Zenvitor.ScreenRecorder.Controls
         {
             base.OnDataGridViewChanged();
 
+            // The handler is taken off the grid the cell leaves.
+            if (scrollGrid != null)
+            {
+                scrollGrid.Scroll -= OnGridScroll;
+            }
+            scrollGrid = DataGridView;
             if (DataGridView != null)
             {
                 // Repaint on scroll, because the button positions and hover areas come from the
                 // cell's current display rectangle.
-                DataGridView.Scroll += (sender, e) =>
-                {
-                    Invalidate();
-                };
+                DataGridView.Scroll += OnGridScroll;
             }
+        }
+
+        private DataGridView scrollGrid;
+
+        private void OnGridScroll(object sender, ScrollEventArgs e)
+        {
+            Invalidate();
         }
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
@@ -581,7 +591,7 @@ namespace Zenvitor.ScreenRecorder.Controls
             }
             set
             {
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(DataGridViewStatusCell)))
+                if (value != null && !typeof(DataGridViewStatusCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new Exception("DataGridViewStatusColumn must bind DataGridViewStatusCell");
                 }

@@ -144,13 +144,12 @@ namespace Zenvitor.ScreenRecorder.Controls
             UIHelper.GetControlVerticalCenter(lblSize, lblHotSpotSize);
             UIHelper.GetControlVerticalCenter(lblChoseHotSpotColor, lblHotSpotColor);
 
-            this.Height = imageTip1.Bottom + 5;
-
             // Preview frame is 66x74 at 96 DPI, scaled to the current DPI.
             imageTip1.ImageSize = DpiProcessor.GetScaledSize(new Size(66, 74));
             imageTip1.BorderImage = ResMgr.Table.Frame;
 
             imageTip1.Top = lblSize.Bottom + DpiProcessor.GetScaledValue(8, ScaleXY.Y);
+            this.Height = imageTip1.Bottom + 5;
             UIHelper.GetControlVerticalCenter(lblSizeNum, lblSize);
             lblSizeNum.Left = lblSize.Right + DpiProcessor.GetScaledValue(14, ScaleXY.X);
 
@@ -307,7 +306,7 @@ namespace Zenvitor.ScreenRecorder.Controls
         {
             if (thread != null)
             {
-                if (thread.ThreadState == ThreadState.Running)
+                if (thread.IsAlive)
                 {
                     thread.Abort();
                     thread.Join();

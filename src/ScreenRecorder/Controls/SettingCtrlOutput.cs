@@ -47,20 +47,22 @@ namespace Zenvitor.ScreenRecorder.Controls
         /// </summary>
         private void btnAutoSaveFolder_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog dialog = new FolderBrowserDialog();
-            dialog.Description = LangEx.Get("OptionsChooseOutputFolder");
-            dialog.ShowNewFolderButton = true;
-            dialog.RootFolder = Environment.SpecialFolder.Desktop;
-            if (Directory.Exists(AppConfig.OutputAutoSaveDir))
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
             {
-                dialog.SelectedPath = AppConfig.OutputAutoSaveDir;
-            }
-
-            if (dialog.ShowDialog() == DialogResult.OK)
-            {
-                if (!string.IsNullOrEmpty(dialog.SelectedPath))
+                dialog.Description = LangEx.Get("OptionsChooseOutputFolder");
+                dialog.ShowNewFolderButton = true;
+                dialog.RootFolder = Environment.SpecialFolder.Desktop;
+                if (Directory.Exists(AppConfig.OutputAutoSaveDir))
                 {
-                    txtOutputFolder.Text = dialog.SelectedPath;
+                    dialog.SelectedPath = AppConfig.OutputAutoSaveDir;
+                }
+
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    if (!string.IsNullOrEmpty(dialog.SelectedPath))
+                    {
+                        txtOutputFolder.Text = dialog.SelectedPath;
+                    }
                 }
             }
         }

@@ -475,7 +475,7 @@ namespace Zenvitor.ScreenRecorder.Drawing
 
                 if (this.mouseDownElement.Selected)
                 {
-                    if (this.isSurfaceMoveMadeUndoable && x != 0 && y != 0)
+                    if (this.isSurfaceMoveMadeUndoable && (x != 0 || y != 0))
                     {
                         this.isSurfaceMoveMadeUndoable = false;
                         this.selectedElements.MakeBoundsChangeUndoable(false);
