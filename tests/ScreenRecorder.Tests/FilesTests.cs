@@ -216,9 +216,7 @@ namespace Zenvitor.ScreenRecorder.Tests
             Rectangle cell = list.GetCellDisplayRectangle(FileListView.ColumnStatus, row.Index, true);
             int side = DpiProcessor.GetScaledValue(16, ScaleXY.X);
             int margin = DpiProcessor.GetScaledValue(8, ScaleXY.X);
-            var click = new DataGridViewCellMouseEventArgs(FileListView.ColumnStatus, row.Index,
-                cell.Width - margin - side / 2, cell.Height / 2, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { click });
+            ClickCell(FileListView.ColumnStatus, row, cell.Width - margin - side / 2, cell.Height / 2);
 
             Assert.Equal(DataGridViewStatus.None, StatusCell(row).Status);
             TestEnv.Pump(() => false, 2000);
@@ -240,13 +238,8 @@ namespace Zenvitor.ScreenRecorder.Tests
         [Fact]
         public void ARowsIconsOpenTheirOwnPagesOnce()
         {
-            // Pages open through xdg-open, which hands them to $BROWSER: a script that writes them down.
-            string opened = Path.Combine(dir, "opened.txt");
-            string script = Path.Combine(dir, "browser.sh");
-            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> \"" + opened + "\"\n");
-            Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
-            string oldBrowser = Environment.GetEnvironmentVariable("BROWSER");
-            Environment.SetEnvironmentVariable("BROWSER", script);
+            string oldBrowser;
+            string opened = TestEnv.LogBrowser(dir, out oldBrowser);
             Func<string[]> pages = () =>
             {
                 TestEnv.Pump(() => false, 1500);

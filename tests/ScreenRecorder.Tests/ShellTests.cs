@@ -35,12 +35,7 @@ namespace Zenvitor.ScreenRecorder.Tests
 
             string dir = Path.Combine(TestEnv.ConfigDir, "browser-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            browserLog = Path.Combine(dir, "opened.txt");
-            string script = Path.Combine(dir, "browser.sh");
-            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> \"" + browserLog + "\"\n");
-            Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
-            oldBrowser = Environment.GetEnvironmentVariable("BROWSER");
-            Environment.SetEnvironmentVariable("BROWSER", script);
+            browserLog = TestEnv.LogBrowser(dir, out oldBrowser);
         }
 
         public void Dispose()

@@ -96,6 +96,21 @@ namespace Zenvitor.ScreenRecorder.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Points $BROWSER, to which xdg-open hands web pages, at a script in dir that writes each
+        /// address it gets as a line of the returned file. The old value comes back in oldBrowser.
+        /// </summary>
+        public static string LogBrowser(string dir, out string oldBrowser)
+        {
+            string log = Path.Combine(dir, "opened.txt");
+            string script = Path.Combine(dir, "browser.sh");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> \"" + log + "\"\n");
+            Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+            oldBrowser = Environment.GetEnvironmentVariable("BROWSER");
+            Environment.SetEnvironmentVariable("BROWSER", script);
+            return log;
+        }
+
         /// <summary>Duration of a media file in seconds, from ffprobe.</summary>
         public static double Duration(string file)
         {

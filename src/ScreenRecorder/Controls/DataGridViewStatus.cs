@@ -22,6 +22,11 @@ namespace Zenvitor.ScreenRecorder.Controls
         private bool mouseInLeft1Button = false;
         private bool mouseInLeft2Button = false;
         private bool mouseInLeft3Button = false;
+        /// <summary>
+        /// The grid whose Scroll the cell handles, so that the handler can be taken off when it
+        /// leaves.
+        /// </summary>
+        private DataGridView scrollGrid;
 
         static DataGridViewStatusCell()
         {
@@ -212,8 +217,6 @@ namespace Zenvitor.ScreenRecorder.Controls
                 DataGridView.Scroll += OnGridScroll;
             }
         }
-
-        private DataGridView scrollGrid;
 
         private void OnGridScroll(object sender, ScrollEventArgs e)
         {
