@@ -7,7 +7,7 @@ namespace Zenvitor.ScreenCaptureImage
         /// <summary>
         /// A rectangle path with all four corners rounded by radius.
         /// </summary>
-        public static GraphicsPath Create2(int x, int y, int width, int height, int radius)
+        public static GraphicsPath Create(int x, int y, int width, int height, int radius)
         {
             int d = radius * 2;
             GraphicsPath path = new GraphicsPath();

@@ -60,7 +60,7 @@ namespace Zenvitor.ScreenRecorder.Drawing
                 // Bounds; the bottom-right corner must fall strictly inside.
                 if (Bounds.Contains(point.X + size.Width, point.Y + size.Height))
                 {
-                    graphics.FillPath(backgroundBrush, RoundedRectangle.Create2(point.X, point.Y, size.Width, size.Height, ROUND_RADIUS));
+                    graphics.FillPath(backgroundBrush, RoundedRectangle.Create(point.X, point.Y, size.Width, size.Height, ROUND_RADIUS));
                     graphics.DrawString(text, textFont, textBrush, new RectangleF(point, size), textFormat);
                 }
             }
