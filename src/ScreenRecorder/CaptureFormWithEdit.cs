@@ -42,14 +42,14 @@ namespace Zenvitor.ScreenRecorder
         /// surface's own mouse-ups are handled too, because a child control's mouse events do not
         /// reach this form's OnMouseUp.
         /// </summary>
-        public CaptureFormWithEdit(CaptureSurface Surf, List<WindowDetails> winDetails, bool showTips) : base(Surf, winDetails)
+        public CaptureFormWithEdit(CaptureSurface surf, List<WindowDetails> winDetails, bool showTips) : base(surf, winDetails)
         {
             InitializeComponent();
             Bounds = ScreenProcessor.GetAllScreenBounds();
             CreateToolbar();
             contextMenu.Renderer = new MainToolstripRender();
-            Surf.MouseUp += OnSurfaceMouseUp;
-            Surf.SurfaceMessage += OnSurfaceMessage;
+            surf.MouseUp += OnSurfaceMouseUp;
+            surf.SurfaceMessage += OnSurfaceMessage;
             if (showTips)
             {
                 captureTips = new CaptureTips();
