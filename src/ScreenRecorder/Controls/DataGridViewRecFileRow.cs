@@ -47,13 +47,13 @@ namespace Zenvitor.ScreenRecorder.Controls
                 return;
             }
             
-            Cells[0].Value = recFile.FileName;
-            Cells[0].ToolTipText = recFile.FullPath;
+            Cells[FileListView.ColumnName].Value = recFile.FileName;
+            Cells[FileListView.ColumnName].ToolTipText = recFile.FullPath;
 
-            Cells[2].Value = recFile.Duration;
-            Cells[3].Value = recFile.Size;
+            Cells[FileListView.ColumnDuration].Value = recFile.Duration;
+            Cells[FileListView.ColumnSize].Value = recFile.Size;
 
-            if (Cells[1] is DataGridViewImageButtonCell ibtnCell)
+            if (Cells[FileListView.ColumnRecCloud] is DataGridViewImageButtonCell ibtnCell)
             {
                 ibtnCell.EnableButton = !recFile.IsAudio;
                 UpdateRecCloudCell(ibtnCell);
@@ -66,7 +66,7 @@ namespace Zenvitor.ScreenRecorder.Controls
 
             // The check above only proves at least four cells, so this index needs a fifth column
             // to exist.
-            if (Cells[4] is DataGridViewStatusCell statusCell)
+            if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell statusCell)
             {
                 statusCell.OperRightButtonClick -= OnStatusCellOperStopClick;
                 statusCell.OperRightButtonClick += OnStatusCellOperStopClick;
@@ -150,41 +150,41 @@ namespace Zenvitor.ScreenRecorder.Controls
             switch (e.PropertyName)
             {
                 case "FullPath":
-                    Cells[0].Value = recFile.FileName;
-                    Cells[0].ToolTipText = recFile.FullPath;
+                    Cells[FileListView.ColumnName].Value = recFile.FileName;
+                    Cells[FileListView.ColumnName].ToolTipText = recFile.FullPath;
                     break;
 
                 case "Duration":
-                    Cells[2].Value = recFile.Duration;
+                    Cells[FileListView.ColumnDuration].Value = recFile.Duration;
                     break;
 
                 case "Size":
-                    Cells[3].Value = recFile.Size;
+                    Cells[FileListView.ColumnSize].Value = recFile.Size;
                     break;
 
                 case "YoutubeUrl":
-                    if (Cells[4] is DataGridViewStatusCell statusCell1)
+                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell statusCell1)
                     {
                        statusCell1.YoutubeUrl = RecFile.YoutubeUrl;
                     }
                     break;
 
                 case "FtpUrl":
-                    if (Cells[4] is DataGridViewStatusCell statusCell2)
+                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell statusCell2)
                     {
                       statusCell2.FtpUrl = RecFile.FtpUrl;
                     }
                     break;
 
                 case "ShowMoreUrl":
-                    if (Cells[4] is DataGridViewStatusCell statusCell3)
+                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell statusCell3)
                     {
                       statusCell3.ShowMoreUrl = RecFile.ShowMoreUrl;
                     }
                     break;
 
                 case nameof(RecFile.RecCloudUrl):
-                    UpdateRecCloudCell(Cells[1] as DataGridViewImageButtonCell);
+                    UpdateRecCloudCell(Cells[FileListView.ColumnRecCloud] as DataGridViewImageButtonCell);
                     break;
 
                 default:
@@ -205,7 +205,7 @@ namespace Zenvitor.ScreenRecorder.Controls
             {
                 // Upload state is shown in the status cell at index 4, the one SetFileData sets
                 // up.
-                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[4] as DataGridViewStatusCell;
+                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[FileListView.ColumnStatus] as DataGridViewStatusCell;
                 if (statusCell != null)
                 {
                     statusCell.Status = DataGridViewStatus.Waiting;
@@ -222,7 +222,7 @@ namespace Zenvitor.ScreenRecorder.Controls
 
             DataGridView.SafeInvokeCallback(() =>
             {
-                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[4] as DataGridViewStatusCell;
+                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[FileListView.ColumnStatus] as DataGridViewStatusCell;
                 if (statusCell != null)
                 {
                     statusCell.Status = DataGridViewStatus.Processing;
@@ -240,7 +240,7 @@ namespace Zenvitor.ScreenRecorder.Controls
 
             DataGridView.SafeInvokeCallback(() =>
             {
-                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[4] as DataGridViewStatusCell;
+                DataGridViewStatusCell statusCell = Cells.Count < 5 ? null : Cells[FileListView.ColumnStatus] as DataGridViewStatusCell;
 
                 // A result of 0 means success, and param is then the URL that may be opened.
                 if (result == 0)
