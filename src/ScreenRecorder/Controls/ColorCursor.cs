@@ -114,12 +114,12 @@ namespace Zenvitor.ScreenRecorder.Controls
 			// 处理IsSolid的情况
 			if (!IsSolid)
 			{
-				Rectangle rect2 = rect;
+				Rectangle innerRect = rect;
 				// Insetting by a quarter of the dot on each side leaves a white center that turns
 				// the dot into a ring. For example, a 15x15 dot is inset 3 per side, leaving a 9x9
 				// center.
-				rect2.Inflate(-width / 4, -height / 4);
-				e.Graphics.FillEllipse(Brushes.White, rect2);
+				innerRect.Inflate(-width / 4, -height / 4);
+				e.Graphics.FillEllipse(Brushes.White, innerRect);
 			}
 
             // 图片

@@ -106,10 +106,10 @@ namespace Zenvitor.ScreenRecorder.Controls
                 // width.
                 Size size = g.MeasureString(this.Text, this.Font, this.Width, strfmt).ToSize();
                 int w = size.Width + DpiProcessor.GetScaledValue(12, ScaleXY.X) * 2;
-                int maxWidth = DpiProcessor.GetScaledValue(85, ScaleXY.X);      //高分辨率
+                int minWidth = DpiProcessor.GetScaledValue(85, ScaleXY.X);      //高分辨率
                 // For a 50 px text at 100% scale, w = 50 + 24 = 74, which is below 85, so the
                 // width becomes 85.
-                this.Width = w > maxWidth ? w : maxWidth;
+                this.Width = w > minWidth ? w : minWidth;
             }
         }
 

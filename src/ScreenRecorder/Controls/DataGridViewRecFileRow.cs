@@ -163,23 +163,23 @@ namespace Zenvitor.ScreenRecorder.Controls
                     break;
 
                 case "YoutubeUrl":
-                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell statusCell1)
+                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell youtubeStatusCell)
                     {
-                       statusCell1.YoutubeUrl = RecFile.YoutubeUrl;
+                       youtubeStatusCell.YoutubeUrl = RecFile.YoutubeUrl;
                     }
                     break;
 
                 case "FtpUrl":
-                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell statusCell2)
+                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell ftpStatusCell)
                     {
-                      statusCell2.FtpUrl = RecFile.FtpUrl;
+                      ftpStatusCell.FtpUrl = RecFile.FtpUrl;
                     }
                     break;
 
                 case "ShowMoreUrl":
-                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell statusCell3)
+                    if (Cells[FileListView.ColumnStatus] is DataGridViewStatusCell showMoreStatusCell)
                     {
-                      statusCell3.ShowMoreUrl = RecFile.ShowMoreUrl;
+                      showMoreStatusCell.ShowMoreUrl = RecFile.ShowMoreUrl;
                     }
                     break;
 

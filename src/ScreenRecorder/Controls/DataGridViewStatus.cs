@@ -227,8 +227,8 @@ namespace Zenvitor.ScreenRecorder.Controls
         {
             // Selected rows keep the normal background, because the selection highlight is left
             // out of the parts passed to the base paint.
-            DataGridViewPaintParts ppt = paintParts & ~DataGridViewPaintParts.SelectionBackground;
-            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, ppt);
+            DataGridViewPaintParts basePaintParts = paintParts & ~DataGridViewPaintParts.SelectionBackground;
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, basePaintParts);
             if ((paintParts & DataGridViewPaintParts.ContentForeground) == DataGridViewPaintParts.ContentForeground)
             {
                 PaintContentForeground(graphics, cellBounds, value as string);

@@ -52,16 +52,16 @@ namespace Zenvitor.ScreenRecorder.Controls
                 AppConfig.OutputVideoFileFormat = cboOutputType.ComboBox.SelectedItem.ToString();
             }
 
-            int val = 0;
+            int frameRate = 0;
             // The localized "Auto" text fails to parse, and TryParse leaves 0, which is stored as
             // Auto. Text such as "29.97" also fails and becomes Auto.
-            bool result = int.TryParse(cboFrameRate.Text, out val);
+            bool result = int.TryParse(cboFrameRate.Text, out frameRate);
             //超出范围也默认使用“自动”
-            if (result && (val < MIN_FRAMERATE || val > MAX_FRAMERATE))
+            if (result && (frameRate < MIN_FRAMERATE || frameRate > MAX_FRAMERATE))
             {
-                val = 0;
+                frameRate = 0;
             }
-            AppConfig.RecVideoFrameRate = val;
+            AppConfig.RecVideoFrameRate = frameRate;
 
             int bitrate = 0;
             result = int.TryParse(cboBitRate.Text, out bitrate);
