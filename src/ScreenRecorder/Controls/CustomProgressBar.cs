@@ -71,7 +71,7 @@ namespace Zenvitor.ScreenRecorder.Controls
 		/// Truncated integer percent; an empty range reports 100. For example, 50 in 0..200 gives
 		/// 25, and 1 in 0..3 gives 33.
 		/// </summary>
-		public long Percent => this.Minimum < this.Maximum ? (long)100L * (this.Value - this.Minimum) / (this.Maximum - this.Minimum) : 100L;
+		public long Percent => this.Minimum < this.Maximum ? 100L * (this.Value - this.Minimum) / (this.Maximum - this.Minimum) : 100L;
 
 		private long min;
 		private long max = 100L;
