@@ -284,7 +284,7 @@ namespace Zenvitor.ScreenRecorder.Controls
             // SaveConfigs still parses defensively.
             if (e.KeyChar < '0' || e.KeyChar > '9')
             {
-                if (e.KeyChar != 8 && e.KeyChar != '.')
+                if (e.KeyChar != (char)Keys.Back && e.KeyChar != '.')
                 {
                     e.Handled = true;
                 }
@@ -296,7 +296,7 @@ namespace Zenvitor.ScreenRecorder.Controls
             if (e.KeyChar < '0' || e.KeyChar > '9')
             {
                 // Bitrate accepts only digits and backspace.
-                if (e.KeyChar != 8)
+                if (e.KeyChar != (char)Keys.Back)
                 {
                     e.Handled = true;
                 }
