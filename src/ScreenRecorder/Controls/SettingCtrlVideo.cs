@@ -52,16 +52,16 @@ namespace Zenvitor.ScreenRecorder.Controls
                 AppConfig.OutputVideoFileFormat = cboOutputType.ComboBox.SelectedItem.ToString();
             }
 
-            int val = 0;
+            int frameRate = 0;
             // The localized "Auto" text fails to parse, and TryParse leaves 0, which is stored as
             // Auto. Text such as "29.97" also fails and becomes Auto.
-            bool result = int.TryParse(cboFrameRate.Text, out val);
+            bool result = int.TryParse(cboFrameRate.Text, out frameRate);
             //超出范围也默认使用“自动”
-            if (result && (val < MIN_FRAMERATE || val > MAX_FRAMERATE))
+            if (result && (frameRate < MIN_FRAMERATE || frameRate > MAX_FRAMERATE))
             {
-                val = 0;
+                frameRate = 0;
             }
-            AppConfig.RecVideoFrameRate = val;
+            AppConfig.RecVideoFrameRate = frameRate;
 
             int bitrate = 0;
             result = int.TryParse(cboBitRate.Text, out bitrate);
@@ -284,7 +284,7 @@ namespace Zenvitor.ScreenRecorder.Controls
             // SaveConfigs still parses defensively.
             if (e.KeyChar < '0' || e.KeyChar > '9')
             {
-                if (e.KeyChar != 8 && e.KeyChar != '.')
+                if (e.KeyChar != (char)Keys.Back && e.KeyChar != '.')
                 {
                     e.Handled = true;
                 }
@@ -296,7 +296,7 @@ namespace Zenvitor.ScreenRecorder.Controls
             if (e.KeyChar < '0' || e.KeyChar > '9')
             {
                 // Bitrate accepts only digits and backspace.
-                if (e.KeyChar != 8)
+                if (e.KeyChar != (char)Keys.Back)
                 {
                     e.Handled = true;
                 }
