@@ -405,7 +405,7 @@ namespace Zenvitor.ScreenRecorder
 
         /// <summary>
         /// A nonzero volume means the source is unmuted. Muting saves the level in
-        /// RecordEnv.Microphone and zeroes the volume. Unmuting restores it and clears the saved
+        /// RecordEnv.SavedMicrophoneVolume and zeroes the volume. Unmuting restores it and clears the saved
         /// value: 60 becomes 0 (saved 60), then goes back to 60. If both are 0, the click leaves
         /// the volume at 0.
         /// </summary>
@@ -413,13 +413,13 @@ namespace Zenvitor.ScreenRecorder
         {
             if (RecordEnv.MicrophoneVolume != 0)
             {
-                RecordEnv.Microphone = RecordEnv.MicrophoneVolume;
+                RecordEnv.SavedMicrophoneVolume = RecordEnv.MicrophoneVolume;
                 RecordEnv.MicrophoneVolume = 0;
             }
             else
             {
-                RecordEnv.MicrophoneVolume = RecordEnv.Microphone;
-                RecordEnv.Microphone = 0;
+                RecordEnv.MicrophoneVolume = RecordEnv.SavedMicrophoneVolume;
+                RecordEnv.SavedMicrophoneVolume = 0;
             }
             this.SetMicrophoneVolumeImage();
         }
@@ -437,20 +437,20 @@ namespace Zenvitor.ScreenRecorder
         }
 
         /// <summary>
-        /// Uses the same mute rule as the microphone, with RecordEnv.SystemSound holding the saved
+        /// Uses the same mute rule as the microphone, with RecordEnv.SavedSystemVolume holding the saved
         /// level.
         /// </summary>
         private void btnSystemSound_Click(object sender, EventArgs e)
         {
             if (RecordEnv.SystemVolume != 0)
             {
-                RecordEnv.SystemSound = RecordEnv.SystemVolume;
+                RecordEnv.SavedSystemVolume = RecordEnv.SystemVolume;
                 RecordEnv.SystemVolume = 0;
             }
             else
             {
-                RecordEnv.SystemVolume = RecordEnv.SystemSound;
-                RecordEnv.SystemSound = 0;
+                RecordEnv.SystemVolume = RecordEnv.SavedSystemVolume;
+                RecordEnv.SavedSystemVolume = 0;
             }
             this.SetSystemVolumeImage();
         }

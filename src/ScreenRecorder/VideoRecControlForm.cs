@@ -1186,40 +1186,40 @@ namespace Zenvitor.ScreenRecorder
 
         /// <summary>
         /// This toggles mute while keeping the previous level. For example, at volume 60 a click
-        /// stores 60 in SystemSound and sets SystemVolume to 0; the next click restores 60 and
-        /// resets SystemSound to 0. If SystemSound is 0 when unmuting, the volume stays at 0.
+        /// stores 60 in SavedSystemVolume and sets SystemVolume to 0; the next click restores 60 and
+        /// resets SavedSystemVolume to 0. If SavedSystemVolume is 0 when unmuting, the volume stays at 0.
         /// </summary>
         void tkbSystemSound_Click(object sender, EventArgs e)
         {
             if (RecordEnv.SystemVolume != 0)
             {
-                RecordEnv.SystemSound = RecordEnv.SystemVolume;
+                RecordEnv.SavedSystemVolume = RecordEnv.SystemVolume;
                 RecordEnv.SystemVolume = 0;
             }
             else
             {
-                RecordEnv.SystemVolume = RecordEnv.SystemSound;
-                RecordEnv.SystemSound = 0;
+                RecordEnv.SystemVolume = RecordEnv.SavedSystemVolume;
+                RecordEnv.SavedSystemVolume = 0;
             }
 
             SetSystemVolumeImage();
         }
 
         /// <summary>
-        /// This is the same mute toggle as for system sound, with Microphone holding the level that
+        /// This is the same mute toggle as for system sound, with SavedMicrophoneVolume holding the level that
         /// was in use before muting.
         /// </summary>
         void tkbMicrophone_Click(object sender, EventArgs e)
         {
             if (RecordEnv.MicrophoneVolume != 0)
             {
-                RecordEnv.Microphone = RecordEnv.MicrophoneVolume;
+                RecordEnv.SavedMicrophoneVolume = RecordEnv.MicrophoneVolume;
                 RecordEnv.MicrophoneVolume = 0;
             }
             else
             {
-                RecordEnv.MicrophoneVolume = RecordEnv.Microphone;
-                RecordEnv.Microphone = 0;
+                RecordEnv.MicrophoneVolume = RecordEnv.SavedMicrophoneVolume;
+                RecordEnv.SavedMicrophoneVolume = 0;
             }
 
             SetMicrophoneVolumeImage();

@@ -411,7 +411,7 @@ namespace Zenvitor.ScreenRecorder.Tests
             Assert.True(TestEnv.Pump(() => Field<Control>(toolbar, "btnSystemSound").Enabled, 3000));
             Call(toolbar, "btnSystemSound_Click", null, EventArgs.Empty);
             Assert.Equal(0, RecordEnv.SystemVolume);
-            Assert.Equal(80, RecordEnv.SystemSound);
+            Assert.Equal(80, RecordEnv.SavedSystemVolume);
             Call(toolbar, "btnSystemSound_Click", null, EventArgs.Empty);
             Assert.Equal(80, RecordEnv.SystemVolume);
 

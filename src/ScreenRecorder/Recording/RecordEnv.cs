@@ -217,12 +217,12 @@ namespace Zenvitor.ScreenRecorder
         /// <summary>
         /// The system sound level kept while it is muted.
         /// </summary>
-        public static int SystemSound { get; set; }
+        public static int SavedSystemVolume { get; set; }
 
         /// <summary>
         /// The microphone level kept while it is muted.
         /// </summary>
-        public static int Microphone { get; set; }
+        public static int SavedMicrophoneVolume { get; set; }
 
         /// <summary>
         /// The webcams, the same instances on each call.
