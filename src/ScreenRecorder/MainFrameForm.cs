@@ -128,32 +128,32 @@ namespace Zenvitor.ScreenRecorder
 
 		#region Top button state
 
-		private bool mouseDownBtnMenu = false;
+		private bool mouseDownBtnMore = false;
 		/// <summary>
-		/// The More button's state is held in the mouseDownBtnMenu field.
+		/// The More button's state is held in the mouseDownBtnMore field.
 		/// </summary>
 		protected bool MouseDownBtnMore
 		{
-			get { return mouseDownBtnMenu; }
+			get { return mouseDownBtnMore; }
 			set
 			{
-				if (mouseDownBtnMenu != value)
+				if (mouseDownBtnMore != value)
 				{
-					mouseDownBtnMenu = value;
+					mouseDownBtnMore = value;
 					this.Invalidate(GetMoreButtonRect());
 				}
 			}
 		}
 
-		private bool mouseHoverBtnMenu = false;
+		private bool mouseHoverBtnMore = false;
 		protected bool MouseHoverBtnMore
 		{
-			get { return mouseHoverBtnMenu; }
+			get { return mouseHoverBtnMore; }
 			set
 			{
-				if (mouseHoverBtnMenu != value)
+				if (mouseHoverBtnMore != value)
 				{
-					mouseHoverBtnMenu = value;
+					mouseHoverBtnMore = value;
 					this.Invalidate(GetMoreButtonRect());
 				}
 			}
@@ -955,7 +955,7 @@ namespace Zenvitor.ScreenRecorder
 
 		}
 
-		private void DrawButtonAlert(Graphics graphics, Rectangle btnRect, Image img, int num)
+		private void DrawButtonAlert(Graphics graphics, Rectangle btnRect, Image img, int count)
 		{
 			Size alertSize = DpiProcessor.GetScaledSize(10, 10);
 			// The 10×10 badge sits at the button's bottom-right corner, shifted 5 scaled pixels to
@@ -965,11 +965,11 @@ namespace Zenvitor.ScreenRecorder
 			graphics.DrawImage(img, alertRect);
 			// Only counts from 1 to 9 get a digit. Larger counts and the account alert, which
 			// passes 0, show the bare badge.
-			if (num > 0 && num < 10)
+			if (count > 0 && count < 10)
 			{
 				using (Font font = new Font("Arial", 6, FontStyle.Bold, GraphicsUnit.Point))
 				{
-					graphics.DrawString(num.ToString(), font, Brushes.White, alertRect, StrFormat.BothCentered);
+					graphics.DrawString(count.ToString(), font, Brushes.White, alertRect, StrFormat.BothCentered);
 				}
 			}
 		}
