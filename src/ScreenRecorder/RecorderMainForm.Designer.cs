@@ -208,7 +208,7 @@ namespace Zenvitor.ScreenRecorder
             this.tsbtnSchedule.Text = "Settings";
             this.tsbtnSchedule.TimeColor = System.Drawing.Color.FromArgb(((int)(((byte)(72)))), ((int)(((byte)(157)))), ((int)(((byte)(248)))));
             this.tsbtnSchedule.TimeText = "";
-            this.tsbtnSchedule.Click += tsbtnSettings_Click;
+            this.tsbtnSchedule.Click += tsbtnSchedule_Click;
             // 
             // tsbtnScreenshot
             // 

@@ -288,9 +288,9 @@ namespace Zenvitor.ScreenRecorder
                 this.Hide();
             }
 
-            var loaded = false;
-            this.RegisterHotkey(ref loaded, false);
-            if (loaded && !Program.StartedWithWindows)
+            var hotkeyFailed = false;
+            this.RegisterHotkey(ref hotkeyFailed, false);
+            if (hotkeyFailed && !Program.StartedWithWindows)
             {
                 SettingForm.ShowForm(this, SettingForm.LeftTabIndex.Hotkeys);
             }
@@ -900,7 +900,7 @@ namespace Zenvitor.ScreenRecorder
             RecordiOS();
         }
 
-        private void tsbtnSettings_Click(object sender, EventArgs e)
+        private void tsbtnSchedule_Click(object sender, EventArgs e)
         {
             ScheduleForm.ShowForm(this);
         }
