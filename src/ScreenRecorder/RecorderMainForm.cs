@@ -1806,26 +1806,17 @@ namespace Zenvitor.ScreenRecorder
             {
                 case StartButtonStyle.Start:
                 {
-                    var si = ResMgr.Table.MainMenuRecordNormal;
-                    var sh = ResMgr.Table.MainMenuRecordHover;
-                    var sd = ResMgr.Table.MainMenuRecordDown;
-                    tsbtnStartRecord.SetImages(si, sh, sd);
+                    tsbtnStartRecord.SetImages(ResMgr.Table.MainMenuRecordNormal, ResMgr.Table.MainMenuRecordHover, ResMgr.Table.MainMenuRecordDown);
                     break;
                 }
                 case StartButtonStyle.Stop:
                 {
-                    var si = ResMgr.Table.Stop16;
-                    var sh = ResMgr.Table.Stop16;
-                    var sd = ResMgr.Table.Stop16;
-                    tsbtnStartRecord.SetImages(si, sh, sd);
+                    tsbtnStartRecord.SetImages(ResMgr.Table.Stop16, ResMgr.Table.Stop16, ResMgr.Table.Stop16);
                     break;
                 }
                 default:
                 {
-                    var si = ResMgr.Table.MainMenuRecordNormal;
-                    var sh = ResMgr.Table.MainMenuRecordHover;
-                    var sd = ResMgr.Table.MainMenuRecordDown;
-                    tsbtnStartRecord.SetImages(si, sh, sd);
+                    tsbtnStartRecord.SetImages(ResMgr.Table.MainMenuRecordNormal, ResMgr.Table.MainMenuRecordHover, ResMgr.Table.MainMenuRecordDown);
                     break;
                 }
             }
