@@ -1189,7 +1189,7 @@ namespace Zenvitor.ScreenRecorder
         /// stores 60 in SystemSound and sets SystemVolume to 0; the next click restores 60 and
         /// resets SystemSound to 0. If SystemSound is 0 when unmuting, the volume stays at 0.
         /// </summary>
-        void tkbSystemSound_Click(object sender, EventArgs e)
+        void btnSystemSound_Click(object sender, EventArgs e)
         {
             if (RecordEnv.SystemVolume != 0)
             {
@@ -1209,7 +1209,7 @@ namespace Zenvitor.ScreenRecorder
         /// This is the same mute toggle as for system sound, with Microphone holding the level that
         /// was in use before muting.
         /// </summary>
-        void tkbMicrophone_Click(object sender, EventArgs e)
+        void btnMicrophone_Click(object sender, EventArgs e)
         {
             if (RecordEnv.MicrophoneVolume != 0)
             {

@@ -646,7 +646,7 @@ namespace Zenvitor.ScreenRecorder
             this.btnMicrophone.TabIndex = 1;
             this.btnMicrophone.TabStop = false;
             this.btnMicrophone.ToolTipText = "";
-            this.btnMicrophone.Click += new System.EventHandler(this.tkbMicrophone_Click);
+            this.btnMicrophone.Click += new System.EventHandler(this.btnMicrophone_Click);
             // 
             // btnSystemSound
             // 
@@ -662,7 +662,7 @@ namespace Zenvitor.ScreenRecorder
             this.btnSystemSound.TabIndex = 0;
             this.btnSystemSound.TabStop = false;
             this.btnSystemSound.ToolTipText = "";
-            this.btnSystemSound.Click += new System.EventHandler(this.tkbSystemSound_Click);
+            this.btnSystemSound.Click += new System.EventHandler(this.btnSystemSound_Click);
             // 
             // pnlPicbox
             // 
