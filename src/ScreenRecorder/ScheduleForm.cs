@@ -175,12 +175,12 @@ namespace Zenvitor.ScreenRecorder
             this.Hide();
 
             //hide the recorder main frame temporarily
-            bool isbtnVis = false;
+            bool mainFormWasVisible = false;
             if (RecorderMainForm.Instance.Visible)
             {
                 RecorderMainForm.Instance.Hide();
                 RecorderMainForm.Instance.ShowDisableMask(false);
-                isbtnVis = true;
+                mainFormWasVisible = true;
             }
 
             var cr = CaptureRegionProcessor.SelectScreenRegion(this, true);
@@ -191,7 +191,7 @@ namespace Zenvitor.ScreenRecorder
             }
 
             // The main window is restored only if it was visible before.
-            if (isbtnVis)
+            if (mainFormWasVisible)
             {
                 RecorderMainForm.Instance.Show();
                 RecorderMainForm.Instance.ShowDisableMask(true);
