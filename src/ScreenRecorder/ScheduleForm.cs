@@ -576,10 +576,9 @@ namespace Zenvitor.ScreenRecorder
             }
 
             string overlap;
-            int overlapRet;
             // Return 2 puts the warning on the duration or stop-time side, 1 on the start-time
             // side, and 0 means no overlap. Any other value rejects the task.
-            switch (overlapRet = TaskOverlapChecker.IsOverlapped(dtpStart.Value, duration, repeatCount, daily, daySelected.ToArray(), out overlap))
+            switch (TaskOverlapChecker.IsOverlapped(dtpStart.Value, duration, repeatCount, daily, daySelected.ToArray(), out overlap))
             {
                 case 2:
                     {
