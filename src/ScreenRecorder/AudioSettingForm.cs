@@ -139,7 +139,7 @@ namespace Zenvitor.ScreenRecorder
                         int order = this.cboSysAudio.ComboBox.Items.Add(item.Name);
                         this.SysAudioDictionary.Add(order, item);
                         if (RecordEnv.IsUsingCustomSystemSoundDevice
-                            && (object)RecordEnv.UsingSystemSoundDevice == item)
+                            && RecordEnv.UsingSystemSoundDevice == item)
                         {
                             this.cboSysAudio.ComboBox.SelectedIndex = order;
                         }
@@ -149,7 +149,7 @@ namespace Zenvitor.ScreenRecorder
                         int order = this.cboMicrophone.ComboBox.Items.Add(item.Name);
                         this.MicrophoneDictionary.Add(order, item);
                         if (RecordEnv.IsUsingCustomMicrophoneDevice
-                            && (object)RecordEnv.UsingMicrophoneDevice == item)
+                            && RecordEnv.UsingMicrophoneDevice == item)
                         {
                             this.cboMicrophone.ComboBox.SelectedIndex = order;
                         }
