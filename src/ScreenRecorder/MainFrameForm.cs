@@ -992,7 +992,6 @@ namespace Zenvitor.ScreenRecorder
 		{
 			if (text != null)
 			{
-				var imageSize = topButtonImageSize;
 				using (Brush brush = new SolidBrush(color))
 				{
 					Size size = graphics.MeasureString(text, font).ToSize();
