@@ -288,9 +288,9 @@ namespace Zenvitor.ScreenRecorder
                 this.Hide();
             }
 
-            var loaded = false;
-            this.RegisterHotkey(ref loaded, false);
-            if (loaded && !Program.StartedWithWindows)
+            var hotkeyFailed = false;
+            this.RegisterHotkey(ref hotkeyFailed, false);
+            if (hotkeyFailed && !Program.StartedWithWindows)
             {
                 SettingForm.ShowForm(this, SettingForm.LeftTabIndex.Hotkeys);
             }
@@ -900,7 +900,7 @@ namespace Zenvitor.ScreenRecorder
             RecordiOS();
         }
 
-        private void tsbtnSettings_Click(object sender, EventArgs e)
+        private void tsbtnSchedule_Click(object sender, EventArgs e)
         {
             ScheduleForm.ShowForm(this);
         }
@@ -1806,26 +1806,17 @@ namespace Zenvitor.ScreenRecorder
             {
                 case StartButtonStyle.Start:
                 {
-                    var si = ResMgr.Table.MainMenuRecordNormal;
-                    var sh = ResMgr.Table.MainMenuRecordHover;
-                    var sd = ResMgr.Table.MainMenuRecordDown;
-                    tsbtnStartRecord.SetImages(si, sh, sd);
+                    tsbtnStartRecord.SetImages(ResMgr.Table.MainMenuRecordNormal, ResMgr.Table.MainMenuRecordHover, ResMgr.Table.MainMenuRecordDown);
                     break;
                 }
                 case StartButtonStyle.Stop:
                 {
-                    var si = ResMgr.Table.Stop16;
-                    var sh = ResMgr.Table.Stop16;
-                    var sd = ResMgr.Table.Stop16;
-                    tsbtnStartRecord.SetImages(si, sh, sd);
+                    tsbtnStartRecord.SetImages(ResMgr.Table.Stop16, ResMgr.Table.Stop16, ResMgr.Table.Stop16);
                     break;
                 }
                 default:
                 {
-                    var si = ResMgr.Table.MainMenuRecordNormal;
-                    var sh = ResMgr.Table.MainMenuRecordHover;
-                    var sd = ResMgr.Table.MainMenuRecordDown;
-                    tsbtnStartRecord.SetImages(si, sh, sd);
+                    tsbtnStartRecord.SetImages(ResMgr.Table.MainMenuRecordNormal, ResMgr.Table.MainMenuRecordHover, ResMgr.Table.MainMenuRecordDown);
                     break;
                 }
             }
