@@ -266,7 +266,7 @@ namespace Zenvitor.ScreenRecorder
 
         public static string AppLanguage
         {
-            get { return Get(nameof(AppLanguage), "English"); }
+            get { return Get(nameof(AppLanguage), LangEx.DefaultLanguage); }
             set { Set(nameof(AppLanguage), value ?? ""); }
         }
 

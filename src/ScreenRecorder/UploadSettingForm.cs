@@ -108,7 +108,7 @@ namespace Zenvitor.ScreenRecorder
             txtFtpUrl.TextChanged += (a, b) => warnUrl.Visible = (ValidateFtp && (this.txtFtpUrl.Text == ""));
 
             // 密码或者用户名发生改变
-            EventHandler passwordChanged = (a, b) => warnPassword.Visible = ((this.txtFtpPassword.Text == "") && (this.txtFtpUser.Text != "") && (this.txtFtpUser.Text.ToLower() != "anonymous"));
+            EventHandler passwordChanged = (a, b) => warnPassword.Visible = ((this.txtFtpPassword.Text == "") && (this.txtFtpUser.Text != "") && (this.txtFtpUser.Text.ToLower() != AnonymousFtpUser));
             // One handler serves both boxes because the password warning depends on both. It shows
             // only when the password is empty and the user name is non-empty and not "anonymous"
             // in any letter case. An empty user name never warns.
