@@ -230,12 +230,12 @@ namespace Zenvitor.ScreenRecorder
 
             // Refreshes after an activation or login change, so later reads of IsActive,
             // RemainDays and Email reflect the new state.
-            Passport.Instance.OnPassportActivatedStatusChanged += new PassportActivatedStatusChanged(delegate(Passport sender1, EventArgs e1)
+            Passport.Instance.OnPassportActivatedStatusChanged += new PassportActivatedStatusChanged(delegate(Passport sender, EventArgs e)
             {
                 Passport.Instance.RefreshPassportInfo();
             });
 
-            Passport.Instance.OnPassportLoginedStatusChanged += new PassportLoginedStatusChanged(delegate(Passport sender2, EventArgs e2)
+            Passport.Instance.OnPassportLoginedStatusChanged += new PassportLoginedStatusChanged(delegate(Passport sender, EventArgs e)
             {
                 Passport.Instance.RefreshPassportInfo();
             });

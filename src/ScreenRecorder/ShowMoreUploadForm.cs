@@ -157,14 +157,14 @@ namespace Zenvitor.ScreenRecorder
         {
             // A PasswordChar of '\0' shows the text plainly, so each click switches between plain
             // and masked.
-            var tag = '\0';
-            if (txtPassword.PasswordChar == tag)
+            var noMask = '\0';
+            if (txtPassword.PasswordChar == noMask)
             {
                 txtPassword.PasswordChar = '*';
             }
             else
             {
-                txtPassword.PasswordChar = tag;
+                txtPassword.PasswordChar = noMask;
             }
         }
 

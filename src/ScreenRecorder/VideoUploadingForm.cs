@@ -285,24 +285,24 @@ namespace Zenvitor.ScreenRecorder
                     }
                 }
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                log.InfoFormat("Uploading Error_code Exception: {0}.", e2.Message);
+                log.InfoFormat("Uploading Error_code Exception: {0}.", ex.Message);
             }
 
         }
 
-        private string FilterJsonString(string v)
+        private string FilterJsonString(string errorText)
         {
             string jsonString = "";
-            int status = v.IndexOf("status");
-            if (status != -1)
+            int statusIndex = errorText.IndexOf("status");
+            if (statusIndex != -1)
             {
                 // Keeps text from three characters before "status" to the end of the string. For
                 // example, with "status" at index 10 of a 50-character message, this is
                 // Substring(7, 43). If "status" sits at an index below 3, Substring throws, and
                 // the catch in ShowErrorInfoToUser logs it.
-                jsonString = v.Substring(status - 3, v.Length - status + 3);
+                jsonString = errorText.Substring(statusIndex - 3, errorText.Length - statusIndex + 3);
             }
             return jsonString;
         }
