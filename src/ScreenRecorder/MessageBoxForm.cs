@@ -177,7 +177,7 @@ namespace Zenvitor.ScreenRecorder
         private void chkNotShowAgain_CheckedChanged(object sender, EventArgs e)
         {
             // A checked box counts only while it is visible.
-            DontShowAgainResult = (chkNotShowAgain.Visible && chkNotShowAgain.Checked) ? true : false;
+            DontShowAgainResult = chkNotShowAgain.Visible && chkNotShowAgain.Checked;
         }
 
         private void btnOk_Click(object sender, EventArgs e)

@@ -108,7 +108,6 @@ namespace Zenvitor.ScreenRecorder
             else
             {
                 btnCancel.Text = Lang.Get("ButtonOK");
-                btnCancel.Text = Lang.Get("ButtonOK");
                 btnCancel.BackColorTheme = Zenvitor.ScreenRecorder.Controls.ImageButtonEx.ColorTheme.Blue;
             }                
         }
